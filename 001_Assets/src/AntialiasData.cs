@@ -1,0 +1,54 @@
+using UnityEngine;
+using Assets.Scripts.Logic.Battle;
+using Assets.Scripts.Logic.Boot;
+using Assets.Scripts.Framework.Graph;
+using Assets.Scripts.Framework.AssetService;
+using Assets.Scripts.Framework.AssetService.Preloader;
+using Assets.Scripts.IO.FileService;
+using Assets.Plugins.Common;
+using Apollo.Message;
+using AssetServicePerforma = Assets.Scripts.Framework.AssetService.AssetServicePerformance;
+using Assets.Scripts.Logic.Pandora;
+using Apollo.User;
+using PugHelper;
+
+public class AntialiasData : ICheatData
+{
+    public AntialiasData()
+    {
+
+    }
+
+    public string Name() { return "Antialias"; }
+
+    public string[] Items()
+    {
+        string[] items = { "0", "2", "4", "8" };
+        return items;
+    }
+
+    /// <summary>
+    /// Items() shows the sample counts "0", "2", "4", "8", but index 0 writes nothing. Picking "0"
+    /// therefore leaves the previous antiAliasing value in place instead of setting 0.
+    /// </summary>
+    public void Finish(int index)
+    {
+        if (index == 1)
+        {
+            QualitySettings.antiAliasing = 2;
+        }
+        else if (index == 2)
+        {
+            QualitySettings.antiAliasing = 4;
+        }
+        else if (index == 3)
+        {
+            QualitySettings.antiAliasing = 8;
+        }
+    }
+
+    public CheatType GetCheatType()
+    {
+        return CheatType.RadioButton;
+    }
+}

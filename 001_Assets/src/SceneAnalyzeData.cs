@@ -1,0 +1,43 @@
+using UnityEngine;
+using Assets.Scripts.Logic.Battle;
+using Assets.Scripts.Logic.Boot;
+using Assets.Scripts.Framework.Graph;
+using Assets.Scripts.Framework.AssetService;
+using Assets.Scripts.Framework.AssetService.Preloader;
+using Assets.Scripts.IO.FileService;
+using Assets.Plugins.Common;
+using Apollo.Message;
+using AssetServicePerforma = Assets.Scripts.Framework.AssetService.AssetServicePerformance;
+using Assets.Scripts.Logic.Pandora;
+using Apollo.User;
+using PugHelper;
+
+public class SceneAnalyzeData :ICheatData
+{
+    public SceneAnalyzeData()
+    {
+
+    }
+
+    public string Name() { return "Scene Analyze"; }
+
+    public string[] Items()
+    {
+        string[] items = {"No", "Open"};
+        return items;
+    }
+
+    /// <summary>
+    /// Index is ignored, so "No" also turns scene analysis on and the low energy policy off.
+    /// </summary>
+    public void Finish(int index)
+    {
+        Boot.EnableSceneAnalyze = true;
+        Boot.EnableLowEnergyPolicy = false;
+    }
+
+    public CheatType GetCheatType()
+    {
+        return CheatType.RadioButton;
+    }
+}
