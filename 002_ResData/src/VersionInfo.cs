@@ -527,6 +527,10 @@ public static class VersionInfo
 
     public static void WritePkgVersion()
     {
+        if (_selfWRResourceVersionFilePath == null)
+        {
+            Initialize();
+        }
         // The old file is deleted before the new one is written, so an interrupted write leaves no
         // version file at all rather than a stale one.
         if(FileManager.IsFileExist(_selfWRResourceVersionFilePath))

@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Assets.Plugins.Common;
+using UnityEngine;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The engine's statics and the singletons are process-wide: each test starts from here.
+    /// </summary>
+    public static class TestEnv
+    {
+        public static readonly string Persistent = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
+        public static readonly List<string> Logs = new List<string>();
+
+        static TestEnv()
+        {
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Persistent);
+            Environment.SetEnvironmentVariable("UNITY_TEMPORARY_CACHE_PATH", Path.Combine(Persistent, "tmp"));
+            Debug.logMessageReceived += (type, text) => Logs.Add(type + ": " + text);
+        }
+
+        /// <summary>A fresh scene, clock, log, data folder and the named singletons dropped.</summary>
+        public static void Reset(params Type[] singletons)
+        {
+            EngineLoop.Reset();
+            Logs.Clear();
+            Log.LogLevel = Log.Type.Default;
+            if (Directory.Exists(Persistent))
+            {
+                Directory.Delete(Persistent, true);
+            }
+            Directory.CreateDirectory(Persistent);
+            foreach (Type t in singletons)
+            {
+                for (Type b = t; b != null; b = b.BaseType)
+                {
+                    FieldInfo f = b.GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static);
+                    if (f != null)
+                    {
+                        f.SetValue(null, null);
+                    }
+                }
+            }
+        }
+
+        public static void Frames(int count, float delta = 1f / 30f)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                EngineLoop.Frame(delta);
+            }
+        }
+
+        public static bool Logged(string part)
+        {
+            return Logs.Exists(l => l.Contains(part));
+        }
+
+        /// <summary>Writes a file in the XOR-by-(length+index) form that VersionInfo reads.</summary>
+        public static void WriteScrambled(string path, string text)
+        {
+            byte[] data = System.Text.Encoding.UTF8.GetBytes(text);
+            for (int i = 0; i < data.Length; i++)
+            {
+                data[i] = unchecked((byte)(data[i] ^ (data.Length + i)));
+            }
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, data);
+        }
+    }
+}
