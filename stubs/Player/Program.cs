@@ -2,6 +2,7 @@
 // Assets.Scripts.Logic.Boot.Boot) into the engine stand-in and runs frames at a fixed step until the
 // game quits or the frame count given with --frames is reached.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class Program
@@ -26,8 +27,25 @@ public static class Program
         {
             EngineLoop.Frame(FrameTime);
             frame++;
+            ShowScreen();
         }
         Console.WriteLine("Player: ran {0} frames ({1:F1} s){2}", frame, Time.time, Application.isQuitting ? ", the game quit" : string.Empty);
         return 0;
+    }
+
+    private static readonly Dictionary<UILabel, string> _shown = new Dictionary<UILabel, string>();
+
+    /// <summary>The screen: every active label whose text changed is written once.</summary>
+    private static void ShowScreen()
+    {
+        foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
+        {
+            string last;
+            if (label.isActiveAndEnabled && !string.IsNullOrEmpty(label.text) && (!_shown.TryGetValue(label, out last) || last != label.text))
+            {
+                _shown[label] = label.text;
+                Console.WriteLine("[screen] {0}: {1}", label.name, label.text.Replace("\n", " "));
+            }
+        }
     }
 }

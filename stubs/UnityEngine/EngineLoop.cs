@@ -37,16 +37,34 @@ namespace UnityEngine
 
         internal static void Register(GameObject go)
         {
-            if (!go.isAsset)
+            if (!go.isAsset && !_objects.Contains(go))
             {
                 _objects.Add(go);
             }
         }
 
+        /// <summary>Every object of the scene: each root and its descendants.</summary>
         internal static List<GameObject> SceneObjects()
         {
             _objects.RemoveAll(o => o.destroyed);
-            return new List<GameObject>(_objects);
+            var all = new List<GameObject>();
+            foreach (GameObject go in _objects)
+            {
+                if (go.transform.parent == null)
+                {
+                    AddTree(go, all);
+                }
+            }
+            return all;
+        }
+
+        private static void AddTree(GameObject go, List<GameObject> all)
+        {
+            all.Add(go);
+            foreach (Transform child in go.transform.Children())
+            {
+                AddTree(child.gameObject, all);
+            }
         }
 
         /// <summary>Runs one frame of deltaTime seconds.</summary>

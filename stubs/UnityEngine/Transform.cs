@@ -41,6 +41,10 @@ namespace UnityEngine
             {
                 p._children.Add(this);
             }
+            else if (go != null)
+            {
+                EngineLoop.Register(go);
+            }
         }
 
         public void SetParent(Transform p) { SetParent(p, true); }

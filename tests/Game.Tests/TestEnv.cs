@@ -22,25 +22,25 @@ namespace Game.Tests
             Debug.logMessageReceived += (type, text) => Logs.Add(type + ": " + text);
         }
 
-        /// <summary>A fresh scene, clock, log, data folder and the named singletons dropped.</summary>
-        public static void Reset(params Type[] singletons)
+        /// <summary>A fresh scene, clock, log and data folder (unless kept, as for a second start), and every singleton dropped.</summary>
+        public static void Reset(bool keepData = false)
         {
             EngineLoop.Reset();
             Logs.Clear();
             Log.LogLevel = Log.Type.Default;
-            if (Directory.Exists(Persistent))
+            if (Directory.Exists(Persistent) && !keepData)
             {
                 Directory.Delete(Persistent, true);
             }
             Directory.CreateDirectory(Persistent);
-            foreach (Type t in singletons)
+            foreach (Type t in typeof(Singleton<>).Assembly.GetTypes())
             {
-                for (Type b = t; b != null; b = b.BaseType)
+                for (Type b = t.BaseType; b != null; b = b.BaseType)
                 {
-                    FieldInfo f = b.GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static);
-                    if (f != null)
+                    if (b.IsGenericType && !b.ContainsGenericParameters
+                        && (b.GetGenericTypeDefinition() == typeof(Singleton<>) || b.GetGenericTypeDefinition() == typeof(MonoSingleton<>)))
                     {
-                        f.SetValue(null, null);
+                        b.GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                     }
                 }
             }
@@ -52,6 +52,26 @@ namespace Game.Tests
             {
                 EngineLoop.Frame(delta);
             }
+        }
+
+        /// <summary>The texts of the active labels now on screen.</summary>
+        public static List<string> Screen()
+        {
+            var texts = new List<string>();
+            foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
+            {
+                if (label.isActiveAndEnabled)
+                {
+                    texts.Add(label.text);
+                }
+            }
+            return texts;
+        }
+
+        /// <summary>Clicks a button as NGUI's camera does.</summary>
+        public static void Click(GameObject button)
+        {
+            button.SendMessage("OnClick");
         }
 
         public static bool Logged(string part)

@@ -1,4 +1,5 @@
 using Assets.Plugins.Common;
+using Assets.Scripts.Logic.Update;
 using UnityEngine;
 
 namespace Assets.Scripts.Logic.Boot
@@ -21,6 +22,7 @@ namespace Assets.Scripts.Logic.Boot
         private void Start()
         {
             Log.LogD("Boot - Start(): app version {0}", VersionInfo.GetAppVersion());
+            Singleton<UpdateService>.GetInstance().StartUpdate();
         }
     }
 }

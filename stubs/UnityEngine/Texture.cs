@@ -1,0 +1,7 @@
+// Stand-in for Unity's UnityEngine.Texture: a blank placeholder image.
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+    }
+}
