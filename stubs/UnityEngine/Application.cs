@@ -9,7 +9,7 @@ namespace UnityEngine
     {
         public static RuntimePlatform platform = RuntimePlatform.Android;
         public static bool isEditor = false;
-        public static bool isQuitting { get; private set; }
+        public static bool isQuitting { get; internal set; }
 
         /// <summary>Calls made to Quit (the device leaves the program; the host stops its loop).</summary>
         public static event Action quitting;

@@ -33,6 +33,7 @@ namespace UnityEngine
             _coroutines.Clear();
             _toDestroy.Clear();
             Time.Reset();
+            Application.isQuitting = false;
         }
 
         internal static void Register(GameObject go)

@@ -44,7 +44,7 @@ namespace Game.Tests
         public void FirstRunCopiesConfigAndSecondRunPassesAtOnce()
         {
             TestEnv.Reset();
-            List<string> shown = Boot(12, 0.5f);
+            List<string> shown = Boot(20, 0.5f);
             Assert.True(File.Exists(Extract + "/PkgBase/sskgame.ifs.res"));
             Assert.True(File.Exists(Extract + "/PkgBase/filelist.json"));
             Assert.True(File.Exists(Extract + "/PkgBase/Config/ResourceVersion.txt"));
@@ -57,7 +57,9 @@ namespace Game.Tests
             TestEnv.Reset(true);
             File.Delete(Extract + "/PkgBase/sskgame.ifs.res");
             Boot(20);
-            Assert.True(TestEnv.Logged("Not new app"));
+            Assert.True(TestEnv.Logged("AfterAppUpdate - Not new app"));
+            Assert.True(TestEnv.Logged("FirstExtract - Start(): Not new app"));
+            Assert.False(TestEnv.Logged("OnGetNewVersionInfo"));
             Assert.True(TestEnv.Logged("update flow finished"));
             Assert.False(File.Exists(Extract + "/PkgBase/sskgame.ifs.res"));
         }
@@ -180,6 +182,67 @@ namespace Game.Tests
             screen.SetProgress(1, 0);
             Assert.Equal("5.00M/10.00M", info.text);
             Assert.Equal("50%", percent.text);
+        }
+    
+        [Fact]
+        public void FirstExtractUnpacksTheFirstPackageOnAFreshInstall()
+        {
+            TestEnv.Reset();
+            List<string> shown = Boot(30);
+            Assert.Contains(Localize.GetString("UpdateExtractFirstPackage"), shown);
+            Assert.Contains("30%", shown);
+            Assert.Equal("placeholder bundle: common\n", File.ReadAllText(Extract + "/PkgBase/Bundles/common.bundle"));
+            Assert.False(File.Exists(Extract + "/PkgBase/first.ifs.res"));
+            Assert.False(File.Exists(Extract + "/PkgBase/apollo_reslist.flist"));
+            int cleanup = TestEnv.Logs.FindIndex(l => l.Contains("FirstExtract - Cleanup()"));
+            Assert.InRange(cleanup, 0, TestEnv.Logs.FindIndex(l => l.Contains("step AfterAppUpdate")));
+            Assert.True(TestEnv.Logged("update flow finished"));
+        }
+
+        [Fact]
+        public void FirstExtractErrorsQuitOrRetry()
+        {
+            TestEnv.Reset();
+            Directory.CreateDirectory(Extract + "/PkgBase");
+            File.WriteAllText(Extract + "/PkgBase/Bundles", "not a folder");
+            List<string> shown = Boot(10);
+            Assert.Contains(shown, t => t.Contains("type 3") && t.Contains("(code 3145730)"));
+            TestEnv.Click(MsgBoxButton("Confirm"));
+            Assert.True(Application.isQuitting);
+
+            TestEnv.Reset();
+            string first = Path.Combine(Application.streamingAssetsPath, "first");
+            Directory.Move(first, first + ".away");
+            try
+            {
+                shown = Boot(10);
+                Assert.Contains(shown, t => t.Contains("type 2"));
+            }
+            finally
+            {
+                Directory.Move(first + ".away", first);
+            }
+            TestEnv.Click(MsgBoxButton("Confirm"));
+            TestEnv.Frames(30);
+            Assert.False(Application.isQuitting);
+            Assert.True(File.Exists(Extract + "/PkgBase/Bundles/ui.bundle"));
+            Assert.True(TestEnv.Logged("update flow finished"));
+        }
+
+        [Fact]
+        public void FirstExtractWithoutTheUpdateServiceFails()
+        {
+            TestEnv.Reset();
+            Application.platform = RuntimePlatform.WindowsEditor;
+            try
+            {
+                List<string> shown = Boot(3);
+                Assert.Contains(Localize.GetString("UpdateExtractFirstPackageFailed", "service unavailable", VersionInfo.FirstExtractResourceVersion), shown);
+            }
+            finally
+            {
+                Application.platform = RuntimePlatform.Android;
+            }
         }
     }
 }

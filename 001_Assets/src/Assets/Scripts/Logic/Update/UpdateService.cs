@@ -43,6 +43,7 @@ namespace Assets.Scripts.Logic.Update
             _updateUI.UpdateVersion(configure.GetFullAppVersion(), configure.ResVersion);
             if (!UpdateAutoTesting.IsSkip())
             {
+                _flows.Add(new FirstExtract(configure));
                 _flows.Add(new AfterAppUpdate(configure));
                 _flows.Add(new DllCheck());
             }
