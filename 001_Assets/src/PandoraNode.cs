@@ -1,14 +1,10 @@
 using UnityEngine;
 
-using DG.Tweening;
 using Assets.Plugins.Common;
 using Assets.Plugins.Common.CNS;
-using Assets.Plugins.Common.CNS.Experiment;
 using Assets.Scripts.Framework.Lua;
-using Assets.Scripts.Logic.CNS;
 using Assets.Scripts.Logic.Pandora;
 
-using CNS;
 
 
 /// <summary>

@@ -1,8 +1,6 @@
 using Assets.Plugins.Common;
 using Assets.Scripts.Framework;
-using Assets.Scripts.Framework.Log;
 using Assets.Scripts.Framework.Lua;
-using Assets.Scripts.Framework.Network;
 using Assets.Scripts.Framework.ScheduleService;
 
 namespace Assets.Scripts.Logic

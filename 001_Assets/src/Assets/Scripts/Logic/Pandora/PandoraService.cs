@@ -45,6 +45,8 @@ namespace Assets.Scripts.Logic.Pandora
 
         public void InitPandora()
         {
+            PandoraSDK.SetEventCallback(OnPandoraEvent);
+            PandoraSDK.SetCallObjectCallback(OnPandoraCallObject);
         }
 
         public void UninitPandora()
@@ -226,6 +228,7 @@ namespace Assets.Scripts.Logic.Pandora
 
         public void OnSendAction(LuaTable t)
         {
+            PandoraSDK.Do(ToAction(t));
         }
 
         public string[] GetUIPanelPathArray(string key)
