@@ -22,9 +22,6 @@ namespace UnityEngine
         private static readonly List<KeyValuePair<Object, float>> _toDestroy = new List<KeyValuePair<Object, float>>();
         private static readonly Dictionary<string, MethodInfo> _methods = new Dictionary<string, MethodInfo>();
 
-        /// <summary>Sent once per frame to the components of every camera, around the frame.</summary>
-        public static event Action<string> RenderMessage;
-
         /// <summary>Clears the scene, the clock and the input, as a fresh start of the player.</summary>
         public static void Reset()
         {
@@ -96,11 +93,6 @@ namespace UnityEngine
                 {
                     Send(c, "LateUpdate", null);
                 }
-            }
-            if (RenderMessage != null)
-            {
-                RenderMessage("OnPreRender");
-                RenderMessage("OnPostRender");
             }
             StepCoroutines(true);
             DestroyDue();

@@ -17,5 +17,14 @@ namespace Assets.Plugins.Common
                 go.SetActive(active);
             }
         }
+
+        /// <summary>
+        /// 子路径上物体的组件
+        /// </summary>
+        public static T ExtGetComponent<T>(this Transform trans, string childPath)
+        {
+            Transform child = trans.Find(childPath);
+            return child == null ? default(T) : child.GetComponent<T>();
+        }
     }
 }

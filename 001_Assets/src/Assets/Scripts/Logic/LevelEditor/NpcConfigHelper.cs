@@ -1,7 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.Networking;
-using UnityEngine.Rendering;
 using System;
 using System.Linq;
 using XLua;
@@ -40,10 +37,8 @@ namespace Assets.Scripts.Logic.LevelEditor
             Quaternion curRot = cameraTrans.rotation;
             cameraTrans.position = cameraInitPos;
             cameraTrans.rotation = cameraInitRot;
-            // Points behind the camera can still project inside this rectangle, since only screen
-            // x and y are tested.
             Rect rect = new Rect(0, 0, Screen.width, Screen.height);
-            if (rect.Contains(camera.WorldToScreenPoint(initControlPos)))
+            if (rect.Contains(camera.WorldToScreenPoint(initControlPos)) && camera.WorldToScreenPoint(initControlPos).z > 0)
             {
                 result = true;
             }

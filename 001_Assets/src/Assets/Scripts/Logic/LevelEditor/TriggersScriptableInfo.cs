@@ -1,4 +1,3 @@
-using GameMessageProtocol;
 using UnityEngine;
 
 namespace Assets.Scripts.Logic.LevelEditor
