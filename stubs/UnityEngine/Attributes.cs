@@ -12,4 +12,12 @@ namespace UnityEngine
     public sealed class SerializeField : Attribute
     {
     }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class RangeAttribute : Attribute
+    {
+        public RangeAttribute(float min, float max)
+        {
+        }
+    }
 }

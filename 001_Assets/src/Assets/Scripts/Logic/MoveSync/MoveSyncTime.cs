@@ -63,6 +63,7 @@ namespace Assets.Scripts.Logic.MoveSync
             _intervalTime = (uint)(intervalTime * 1000);
             _networkDelay = 60;
 
+            Singleton<NetworkService>.GetInstance().RegisterMsgHandler(MGROUP_CS_MSGID.SCMSG_HEART_BEAT_RSP, HeartBeatRspHandler);
             Singleton<EventService>.GetInstance().AddEventHandler(EventId.MoveSyncMoveStart, this, "MoveStartHandler");
             Singleton<EventService>.GetInstance().AddEventHandler(EventId.MoveSyncMoveEnd, this, "MoveEndHandler");
 
@@ -91,7 +92,7 @@ namespace Assets.Scripts.Logic.MoveSync
                 _updateSvrTime = false;
                 // Event handlers are removed only here, so enabling twice without disabling
                 // registers them again.
-                Singleton<NetworkService>.GetInstance().UnRegisterMsgHandler(MGROUP_CS_MSGID.MSGID_SCENELOCKSTEP_HEARTBEAT_RSP);
+                Singleton<NetworkService>.GetInstance().UnRegisterMsgHandler(MGROUP_CS_MSGID.SCMSG_HEART_BEAT_RSP);
                 Singleton<EventService>.GetInstance().RemoveEventHandler(this);
             }
         }
@@ -111,6 +112,12 @@ namespace Assets.Scripts.Logic.MoveSync
 
             //同步战场玩家时间
             Singleton<EventService>.GetInstance().SendEvent(EventId.MoveSyncHeartBeat, new EventDeclare.MoveSyncHeartBeatArg() { NetWorkDelay = _networkDelay }, true);
+        }
+
+        private void HeartBeatRspHandler(CSSvrPkg msg)
+        {
+            ReceiveHeartBeatRsp(msg.stPkgBody.stHeartBeatRsp.dwSvrTime * 1000UL);
+            msg.Release();
         }
 
         protected void MoveStartHandler(EmptyEventArg arg)

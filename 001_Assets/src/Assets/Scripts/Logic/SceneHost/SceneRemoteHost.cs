@@ -3,7 +3,6 @@ namespace Assets.Scripts.Logic.SceneHost
     using UnityEngine;
     using Assets.Scripts.Framework;
     using Assets.Scripts.Framework.EventService;
-    using Assets.Scripts.Logic.SceneGridSys;
     using CSProtocol;
     using Assets.Plugins.Common;
     using Assets.Scripts.Logic.MoveSync;
@@ -114,7 +113,7 @@ namespace Assets.Scripts.Logic.SceneHost
 
             // The handler must stay registered while the host lives; vUnInitialize unregisters the
             // same message ID.
-            Singleton<NetworkService>.GetInstance().RegisterMsgHandler(MGROUP_CS_MSGID.MGROUP_CS_MSG_MOVE_NTF, MoveNtfHandler);
+            Singleton<NetworkService>.GetInstance().RegisterMsgHandler(MGROUP_CS_MSGID.SCMSG_MOVE_NTF, MoveNtfHandler);
         }
 
         override public void vUnInitialize()
@@ -125,7 +124,7 @@ namespace Assets.Scripts.Logic.SceneHost
             // EnableUpdateSvrTime instead of RefreshTime.
             Singleton<MoveSyncTime>.GetInstance().DisableUpdateSvrTime();
 
-            Singleton<NetworkService>.GetInstance().UnRegisterMsgHandler(MGROUP_CS_MSGID.MGROUP_CS_MSG_MOVE_NTF);
+            Singleton<NetworkService>.GetInstance().UnRegisterMsgHandler(MGROUP_CS_MSGID.SCMSG_MOVE_NTF);
         }
 
         /// <summary>
