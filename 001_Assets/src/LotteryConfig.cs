@@ -17,7 +17,7 @@ public class LotteryConfig : MonoBehaviour
         public string Name;         // 星座名
         //  归属英雄ID列表
         public int[] HeroIDs;
-        public ResData.RES_STARSIGNS_TYPE StarSignsType;
+        public ResData.RES_CHOOSE_STARSIGNS_TYPE StarSignsType;
         public int StarSignsTypeInt;    // 策划工具使用
         public string PicturePrefabName;   //  图片名
         public Star[] StarsData;

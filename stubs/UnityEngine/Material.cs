@@ -6,6 +6,26 @@ namespace UnityEngine
     public class Material : Object
     {
         private readonly Dictionary<string, Texture> _textures = new Dictionary<string, Texture>();
+        private readonly Dictionary<string, Color> _colors = new Dictionary<string, Color>();
+
+        public Material()
+        {
+        }
+
+        public Material(Material source)
+        {
+            name = source.name;
+            _textures = new Dictionary<string, Texture>(source._textures);
+            _colors = new Dictionary<string, Color>(source._colors);
+        }
+
+        public void SetColor(string propertyName, Color value) { _colors[propertyName] = value; }
+
+        public Color GetColor(string propertyName)
+        {
+            Color value;
+            return _colors.TryGetValue(propertyName, out value) ? value : Color.clear;
+        }
 
         public void SetTexture(string propertyName, Texture value) { _textures[propertyName] = value; }
 
