@@ -94,6 +94,15 @@ namespace UnityEngine
                     Send(c, "LateUpdate", null);
                 }
             }
+            foreach (GameObject go in SceneObjects())
+            {
+                Camera camera = go.GetComponent<Camera>();
+                if (camera != null && camera.isActiveAndEnabled)
+                {
+                    SendToAll(go, "OnPreRender");
+                    SendToAll(go, "OnPostRender");
+                }
+            }
             StepCoroutines(true);
             DestroyDue();
         }
@@ -104,6 +113,17 @@ namespace UnityEngine
             for (float t = 0f; t < seconds - 1E-4f; t += deltaTime)
             {
                 Frame(deltaTime);
+            }
+        }
+
+        private static void SendToAll(GameObject go, string message)
+        {
+            foreach (Component c in go.components.ToArray())
+            {
+                if (c is MonoBehaviour && IsLive(c))
+                {
+                    Send(c, message, null);
+                }
             }
         }
 

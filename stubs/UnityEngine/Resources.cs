@@ -1,6 +1,7 @@
 // Stand-in for Unity's UnityEngine.Resources: reads the shipped Resources folder next to the program.
-// Text files load as TextAsset; "<name>.prefab.json" as a prefab GameObject and "<name>.asset.json"
-// as a ScriptableObject, in this stand-in's own JSON format (see AssetJson).
+// Text files load as TextAsset; images (.png, .jpg, .tga) as blank Texture2D placeholders;
+// "<name>.prefab.json" as a prefab GameObject and "<name>.asset.json" as any other engine object
+// (a ScriptableObject, a Material, …), in this stand-in's own JSON format (see AssetJson).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +12,18 @@ namespace UnityEngine
     {
         private static readonly Dictionary<string, Object> _cache = new Dictionary<string, Object>();
 
-        public static string root = Path.Combine(AppContext.BaseDirectory, "Resources");
+        private static string _root = Path.Combine(AppContext.BaseDirectory, "Resources");
+
+        /// <summary>The Resources folder (the shipped one next to the program unless pointed elsewhere).</summary>
+        public static string root
+        {
+            get { return _root; }
+            set
+            {
+                _root = value;
+                _cache.Clear();
+            }
+        }
 
         public static Object Load(string path) { return Load(path, typeof(Object)); }
 
@@ -52,6 +64,10 @@ namespace UnityEngine
                 else if (rest == ".asset.json")
                 {
                     asset = AssetJson.ReadAsset(File.ReadAllText(file));
+                }
+                else if (rest == ".png" || rest == ".jpg" || rest == ".tga")
+                {
+                    asset = new Texture2D();
                 }
                 else if (rest.IndexOf('.', 1) < 0)
                 {

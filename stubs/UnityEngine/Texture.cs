@@ -4,4 +4,8 @@ namespace UnityEngine
     public class Texture : Object
     {
     }
+
+    public class Texture2D : Texture
+    {
+    }
 }

@@ -19,6 +19,14 @@ namespace Assets.Plugins.Common
         }
 
         /// <summary>
+        /// 自身及子物体上的组件
+        /// </summary>
+        public static T[] ExtGetComponentsInChildren<T>(this GameObject go, bool includeInactive)
+        {
+            return go == null ? new T[0] : go.GetComponentsInChildren<T>(includeInactive);
+        }
+
+        /// <summary>
         /// 子路径上物体的组件
         /// </summary>
         public static T ExtGetComponent<T>(this Transform trans, string childPath)
