@@ -1,14 +1,11 @@
 using System;
 using UnityEngine;
-using MidasOverseaSDK;
 
 using Assets.Scripts.Framework.ScheduleService;
-using Assets.Scripts.Logic.Common.CommonURL;
 using Assets.Scripts.Logic.Declare;
 using Assets.Scripts.Framework.EventService;
 using Assets.Scripts.Framework.AudioService;
 using Assets.Plugins.Common;
-using Common.Base.FunctionSwitch;
 
 /// <summary>
 /// Swinging rope of the mining hook. It swings while Idle. Grab stretches it out to
@@ -485,8 +482,8 @@ public class ShenZi : MonoBehaviour, IScheduleHandler
 
     public void OnScheduleHandle(ScheduleType type, uint id)
     {
-        // Only the Seconds schedule type ends the bomb effect. Other types are ignored.
-        if(type == ScheduleType.Seconds)
+        // Only the Timer schedule type ends the bomb effect. Other types are ignored.
+        if(type == ScheduleType.Timer)
         {
             StopBoomEffect();
         }
@@ -579,7 +576,7 @@ public class ShenZi : MonoBehaviour, IScheduleHandler
 
         if (!!tweenHeightComponet)
         {
-            tweenHeightComponet.enabled = false;
+            tweenHeightComponet.enabled = true;
         }
     }
 
