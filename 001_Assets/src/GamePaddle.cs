@@ -1,7 +1,7 @@
 using System;
 using Assets.Plugins.Common;
 using Assets.Scripts.Framework.ScheduleService;
-using Assets.Scripts.Logic.Declare.EventDeclare;
+using static Assets.Scripts.Logic.Declare.EventDeclare;
 using Assets.Scripts.Logic.Declare;
 using Assets.Scripts.Framework.EventService;
 using UnityEngine;
@@ -78,9 +78,7 @@ public class GamePaddle : IScheduleHandler
         PaddlePosition = Vector3.zero;
         PressingFingerId = -1;
         UiCamera = UICamera.currentCamera;
-        // IsInit is never set true in this class; Update does nothing until another caller sets
-        // it.
-        IsInit = false;
+        IsInit = true;
         IsPressing = false;
         IsStartDraging = false;
         AllSpriteGroup = spriteGroupGo.ExtGetComponentsInChildren<UISprite>(false);

@@ -54,6 +54,22 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 	private System.Action<int, UnityEngine.Vector2> _onDragEnd;
 	private System.Action<int, UnityEngine.Vector2, UnityEngine.Vector2> _onDragMove;
 
+	private void OnEnable()
+	{
+		FingerInputManager.OnFingerDown += OnFingerDownEvent;
+		FingerInputManager.OnFingerUp += OnFingerUpEvent;
+		FingerInputManager.OnFingerDragBegin += HandleOnDragBegin;
+		FingerInputManager.OnFingerDragMove += HandleOnDragMove;
+		FingerInputManager.OnFingerDragEnd += HandleOnDragEnd;
+	}
+	private void OnDisable()
+	{
+		FingerInputManager.OnFingerDown -= OnFingerDownEvent;
+		FingerInputManager.OnFingerUp -= OnFingerUpEvent;
+		FingerInputManager.OnFingerDragBegin -= HandleOnDragBegin;
+		FingerInputManager.OnFingerDragMove -= HandleOnDragMove;
+		FingerInputManager.OnFingerDragEnd -= HandleOnDragEnd;
+	}
 	public void Initialize()
 	{
 		// Starts a 0.1 s ease of the follow node back to its parent's origin.

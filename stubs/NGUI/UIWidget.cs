@@ -7,6 +7,8 @@ public class UIWidget : MonoBehaviour
     public int width = 100;
     public int height = 100;
 
+    public Transform cachedTransform { get { return transform; } }
+
     public float alpha
     {
         get { return color.a; }

@@ -8,6 +8,23 @@ namespace UnityEngine
         internal GameObject go;
 
         public GameObject gameObject { get { return go; } }
+
+        /// <summary>The name of the object the component is on.</summary>
+        public override string name
+        {
+            get { return go == null ? base.name : go.name; }
+            set
+            {
+                if (go == null)
+                {
+                    base.name = value;
+                }
+                else
+                {
+                    go.name = value;
+                }
+            }
+        }
         public Transform transform { get { return go.transform; } }
         public string tag { get { return go.tag; } set { go.tag = value; } }
 

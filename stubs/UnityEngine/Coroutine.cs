@@ -29,7 +29,7 @@ namespace UnityEngine
         private float _resumeAt;
         private Coroutine _waitFor;
         internal bool done;
-        internal bool started;
+        internal readonly int startFrame = Time.frameCount;
         internal bool waitsForEndOfFrame;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)

@@ -258,11 +258,10 @@ namespace UnityEngine
                 {
                     co.done = true;
                 }
-                if (!co.done && co.started && co.waitsForEndOfFrame == endOfFrame)
+                if (!co.done && co.waitsForEndOfFrame == endOfFrame && (endOfFrame || co.startFrame < Time.frameCount))
                 {
                     co.Step(Time.time, true);
                 }
-                co.started = true;
             }
             _coroutines.RemoveAll(c => c.done);
         }

@@ -11,7 +11,7 @@ namespace UnityEngine
         private string _name;
         internal bool destroyed;
 
-        public string name
+        public virtual string name
         {
             get { return _name ?? string.Empty; }
             set { _name = value; }

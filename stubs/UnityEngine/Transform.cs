@@ -172,6 +172,8 @@ namespace UnityEngine
 
         public void LookAt(Transform target) { LookAt(target.position); }
 
+        public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
+
         public Transform Find(string n)
         {
             Transform t = this;

@@ -34,5 +34,32 @@ namespace Assets.Plugins.Common
             Transform child = trans.Find(childPath);
             return child == null ? default(T) : child.GetComponent<T>();
         }
+    
+        /// <summary>
+        /// 按名字在所有子孙中查找
+        /// </summary>
+        public static Transform ExtFindChild(this Transform trans, string name)
+        {
+            for (int i = 0; i < trans.childCount; i++)
+            {
+                Transform child = trans.GetChild(i);
+                Transform found = child.name == name ? child : child.ExtFindChild(name);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        public static void ExtSetPosition(this Transform trans, Vector3 position)
+        {
+            trans.position = position;
+        }
+
+        public static void ExtSetRotation(this Transform trans, Quaternion rotation)
+        {
+            trans.rotation = rotation;
+        }
     }
 }

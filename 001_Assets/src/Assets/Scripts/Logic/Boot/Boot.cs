@@ -22,6 +22,7 @@ namespace Assets.Scripts.Logic.Boot
         private void Start()
         {
             Log.LogD("Boot - Start(): app version {0}", VersionInfo.GetAppVersion());
+            gameObject.AddComponent<FingerInputManager>();
             Singleton<UpdateService>.GetInstance().StartUpdate();
         }
     }

@@ -1,0 +1,23 @@
+// Stand-in for GyroDroid's SensorHelper: the device rotation is the gyro attitude the host sets on Input.gyro.
+using UnityEngine;
+
+public enum RotationFallbackType
+{
+    RotationQuaternion,
+    OrientationAndAcceleration,
+}
+
+public static class SensorHelper
+{
+    public static Quaternion rotation { get { return Input.gyro.attitude; } }
+
+    public static void ActivateRotation()
+    {
+        Input.gyro.enabled = true;
+    }
+
+    public static bool TryForceRotationFallback(RotationFallbackType fallbackType)
+    {
+        return true;
+    }
+}
