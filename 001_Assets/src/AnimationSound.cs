@@ -52,7 +52,7 @@ public class AnimationSound : MonoBehaviour,IScheduleHandler
     {
         // Ticks from a timer that has been replaced or stopped carry a different id and are
         // ignored.
-        if (ScheduleType.BaseUpdate == type && _scheduleID == id)
+        if (ScheduleType.Timer == type && _scheduleID == id)
         {
             CheckVoice();
         }

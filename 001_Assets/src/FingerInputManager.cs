@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 手势层：每帧把设备触摸转换为按下、抬起、拖拽开始/移动/结束与双指捏合开始/移动/结束事件
+/// 手势层：每帧把设备触摸转换为按下、抬起、拖拽开始/移动/结束与双指捏合开始/移动/结束事件；
+/// 单指移动超过阈值开始拖拽，双指间距变化超过阈值开始捏合
 /// </summary>
 public class FingerInputManager : MonoBehaviour
 {
@@ -38,6 +39,7 @@ public class FingerInputManager : MonoBehaviour
 
     private readonly Dictionary<int, Finger> _fingers = new Dictionary<int, Finger>();
     private bool _pinching;
+    private float _startGap;
     private float _pinchGap;
 
     private void Update()
@@ -111,13 +113,20 @@ public class FingerInputManager : MonoBehaviour
         }
         Vector2 p1 = touches[0].position, p2 = touches[1].position;
         float gap = Vector2.Distance(p1, p2);
+        if (touches[0].phase == TouchPhase.Began || touches[1].phase == TouchPhase.Began)
+        {
+            _startGap = gap;
+        }
         if (!_pinching)
         {
-            _pinching = true;
-            _pinchGap = gap;
-            if (OnPinchBegin != null)
+            if (Mathf.Abs(gap - _startGap) > DragThreshold)
             {
-                OnPinchBegin(p1, p2);
+                _pinching = true;
+                _pinchGap = gap;
+                if (OnPinchBegin != null)
+                {
+                    OnPinchBegin(p1, p2);
+                }
             }
         }
         else if (gap != _pinchGap)

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using DG.Tweening;
 using Assets.Plugins.Common;
 using System;
 

@@ -159,13 +159,9 @@ public class MissileShoot : MonoBehaviour
             StopCoroutine(_launchMissileCoroutine);
         }
 
+        // The missile's tween would end the launch a second time; the end coroutine calls back once.
+        iTween.Stop(_missileTrans.gameObject);
         OnMissileLaunchEnd();
-
-        _isLaunching = false;
-        if (null != _allEndCallback)
-        {
-            _allEndCallback();
-        }
     }
 
     /// <summary>

@@ -38,6 +38,12 @@ namespace UnityEngine
 
         public AnimationState this[string name] { get { return _states.Find(s => s.name == name); } }
 
+        public AnimationClip GetClip(string name)
+        {
+            AnimationState state = this[name];
+            return state == null ? null : state.clip;
+        }
+
         public bool isPlaying { get { return _states.Exists(s => s.playing); } }
 
         public bool IsPlaying(string name)

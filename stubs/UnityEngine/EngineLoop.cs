@@ -148,7 +148,7 @@ namespace UnityEngine
 
         private static bool IsLive(Component c)
         {
-            return !c.destroyed && c.go != null && c.go.activeInHierarchy && (!(c is Behaviour) || ((Behaviour)c).enabled)
+            return !c.destroyed && !_toDestroy.Exists(p => ReferenceEquals(p.Key, c) && p.Value <= Time.time) && c.go != null && c.go.activeInHierarchy && (!(c is Behaviour) || ((Behaviour)c).enabled)
                 && _states.ContainsKey(c);
         }
 

@@ -19,6 +19,29 @@ namespace Assets.Plugins.Common
         }
 
         /// <summary>
+        /// 自身及所有子物体设为同一层
+        /// </summary>
+        public static void ExtSetLayerRecursively(this GameObject go, int layer)
+        {
+            go.layer = layer;
+            for (int i = 0; i < go.transform.childCount; i++)
+            {
+                go.transform.GetChild(i).gameObject.ExtSetLayerRecursively(layer);
+            }
+        }
+
+        /// <summary>
+        /// 销毁组件
+        /// </summary>
+        public static void ExtDestroy(this Component component)
+        {
+            if (component != null)
+            {
+                Object.Destroy(component);
+            }
+        }
+
+        /// <summary>
         /// 自身及子物体上的组件
         /// </summary>
         public static T[] ExtGetComponentsInChildren<T>(this GameObject go, bool includeInactive)
