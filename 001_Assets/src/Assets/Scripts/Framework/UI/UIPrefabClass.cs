@@ -55,6 +55,14 @@ namespace Assets.Scripts.Framework.UI
         {
         }
 
+        /// <summary>
+        /// 界面动作，交给界面中介处理
+        /// </summary>
+        protected bool Action(string id, object param = null)
+        {
+            return Singleton<UIStateService>.GetInstance().Action(id, param);
+        }
+
         public GameObject GetGameObject(int index)
         {
             return UIPrefabCpt.Objects[index];

@@ -102,6 +102,7 @@ namespace Assets.Scripts.Logic.Update
             _updateUI.Dispose();
             _updateUI = null;
             Log.LogD("UpdateService - update flow finished.");
+            Singleton<ModuleService.ModuleService>.GetInstance();
         }
     }
 }

@@ -1,0 +1,69 @@
+// Stand-in for the GCloud Map SDK (Gcloud.Map): its value types.
+namespace Gcloud.Map
+{
+    public struct APoint
+    {
+        public int X;
+        public int Y;
+
+        public APoint(int x, int y) { X = x; Y = y; }
+    }
+
+    public struct ASize
+    {
+        public int Width;
+        public int Height;
+
+        public ASize(int width, int height) { Width = width; Height = height; }
+    }
+
+    public struct ARect
+    {
+        public APoint Origin;
+        public ASize Size;
+
+        public ARect(APoint origin, ASize size) { Origin = origin; Size = size; }
+    }
+
+    public struct AOffset
+    {
+        public int X;
+        public int Y;
+
+        public AOffset(int x, int y) { X = x; Y = y; }
+    }
+
+    public struct AColor
+    {
+        public int R, G, B, A;
+
+        public AColor(int r, int g, int b, int a) { R = r; G = g; B = b; A = a; }
+    }
+
+    public struct ATriStateColor
+    {
+        public AColor Normal;
+
+        public ATriStateColor(AColor normal) { Normal = normal; }
+    }
+
+    public struct ACoordinate
+    {
+        public double Latitude;
+        public double Longitude;
+
+        public ACoordinate(double latitude, double longitude) { Latitude = latitude; Longitude = longitude; }
+    }
+
+    public enum AImageType
+    {
+        Default,
+    }
+
+    public class AImage
+    {
+        public string FilePath;
+
+        public AImage(AImageType type, object data, object size, string filePath) { FilePath = filePath; }
+    }
+}
