@@ -1,7 +1,4 @@
 using UnityEngine;
-using Apollo.Message;
-using ApolloLib.UI;
-using PugHelper;
 
 public class CNSPerformance : ICheatData
 {

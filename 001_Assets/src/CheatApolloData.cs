@@ -33,7 +33,7 @@ public class CheatApolloData : ICheatData
 
             CheatService.GetInstance().CheatTDirServerIndex = index;
             // The update service takes a zero-based index, hence the minus one.
-            UpdateService.GetInstance().ChangeApolloServer(index - 1);
+            UpdateService.GetInstance().ChangeApolloServer((ApolloServerType)(index - 1));
         }
     }
 

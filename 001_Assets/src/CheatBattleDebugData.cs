@@ -1,5 +1,5 @@
 using UnityEngine;
-using GlobalDebug;
+using static GlobalDebug;
 
 public class CheatBattleDebugData : ICheatData
 {

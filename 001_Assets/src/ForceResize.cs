@@ -1,16 +1,10 @@
 using UnityEngine;
 using Assets.Scripts.Logic.Battle;
 using Assets.Scripts.Logic.Boot;
-using Assets.Scripts.Framework.Graph;
 using Assets.Scripts.Framework.AssetService;
 using Assets.Scripts.Framework.AssetService.Preloader;
-using Assets.Scripts.IO.FileService;
 using Assets.Plugins.Common;
-using Apollo.Message;
-using AssetServicePerforma = Assets.Scripts.Framework.AssetService.AssetServicePerformance;
 using Assets.Scripts.Logic.Pandora;
-using Apollo.User;
-using PugHelper;
 
 public class ForceResize : ICheatData
 {

@@ -1,6 +1,3 @@
-using Battle;
-using Assets.Scripts.GameSystem;
-using Assets.Scripts.CFUI;
 using Assets.Scripts.Logic;
 
 public class SimulationDungeonByDataBin : IBattleTool

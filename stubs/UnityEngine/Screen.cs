@@ -6,6 +6,12 @@ namespace UnityEngine
         public static int width = 1280;
         public static int height = 720;
         public static int sleepTimeout = SleepTimeout.SystemSetting;
+
+        public static void SetResolution(int newWidth, int newHeight, bool fullscreen)
+        {
+            width = newWidth;
+            height = newHeight;
+        }
     }
 
     public static class SleepTimeout

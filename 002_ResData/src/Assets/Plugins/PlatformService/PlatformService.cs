@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Assets.Plugins.Common;
+using Assets.Plugins.PlatformService.CommonSubService;
 using Assets.Plugins.PlatformService.VersionUpdateSubService;
 using UnityEngine;
 
@@ -16,6 +17,7 @@ namespace Assets.Plugins.PlatformService
         {
             if (IsApolloSDK())
             {
+                _subServices[PlatformSubServiceType.Common] = new GCloudCommonSubService();
                 _subServices[PlatformSubServiceType.VersionUpdate] = new GCloudVersionUpdateSubService();
             }
             return true;
@@ -27,6 +29,11 @@ namespace Assets.Plugins.PlatformService
         public bool IsApolloSDK()
         {
             return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
+        }
+
+        public ICommonSubService GetCommonSubService()
+        {
+            return GetSubService(PlatformSubServiceType.Common) as ICommonSubService;
         }
 
         public object GetSubService(PlatformSubServiceType type)

@@ -14,6 +14,16 @@ namespace Assets.Scripts.Framework.AssetService
     public class AssetService : Singleton<AssetService>
     {
         /// <summary>
+        /// 每次卸载资源后都回收内存
+        /// </summary>
+        public static bool AlwaysGc;
+
+        /// <summary>
+        /// 模型使用漫反射着色器
+        /// </summary>
+        public static bool ModelDiffuseShader;
+
+        /// <summary>
         /// 更新后预加载的资源路径
         /// </summary>
         public readonly List<string> PreloadList = new List<string>();

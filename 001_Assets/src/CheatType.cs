@@ -1,0 +1,7 @@
+/// <summary>
+/// 调试菜单项的选择方式
+/// </summary>
+public enum CheatType
+{
+    RadioButton,
+}
