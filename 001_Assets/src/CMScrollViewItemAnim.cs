@@ -188,9 +188,9 @@ public class CMScrollViewItemAnim : MonoBehaviour
 
                 offsetTimer += Time.deltaTime;
 
-                // The final frame can overshoot Duration, so the position is pinned to zero
+                // The final frame can reach or overshoot Duration, so the position is pinned to zero
                 // instead of to the curve value.
-                if (offsetTimer > Duration)
+                if (offsetTimer >= Duration)
                 {
                     if (_offsetTf && _offsetTf.localPosition != Vector3.zero)
                     {

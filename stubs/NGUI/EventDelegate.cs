@@ -19,6 +19,18 @@ public class EventDelegate
         return del;
     }
 
+    /// <summary>Replaces the list's callbacks with this one.</summary>
+    public static EventDelegate Set(List<EventDelegate> list, Callback callback)
+    {
+        list.Clear();
+        return Add(list, callback);
+    }
+
+    public static bool IsValid(List<EventDelegate> list)
+    {
+        return list != null && list.Count > 0;
+    }
+
     public static bool Remove(List<EventDelegate> list, Callback callback)
     {
         return list.RemoveAll(d => d._callback == callback) > 0;

@@ -23,6 +23,11 @@ namespace UnityEngine
     {
         private Keyframe[] _keys;
 
+        public AnimationCurve()
+        {
+            _keys = new Keyframe[0];
+        }
+
         public AnimationCurve(params Keyframe[] keys)
         {
             _keys = keys;

@@ -34,6 +34,11 @@ namespace UnityEngine
             extents = (hi - lo) * 0.5f;
         }
 
+        public void Expand(Vector3 amount)
+        {
+            extents += amount * 0.5f;
+        }
+
         /// <summary>The distance along the ray to the box, if the ray hits it (slab test).</summary>
         public bool IntersectRay(Ray ray, out float distance)
         {

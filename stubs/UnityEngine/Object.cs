@@ -41,6 +41,10 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
 
+        public static void DontDestroyOnLoad(Object target)
+        {
+        }
+
         public static T[] FindObjectsOfType<T>() where T : Object
         {
             var found = new List<T>();

@@ -74,6 +74,11 @@ namespace Game.Tests
             button.SendMessage("OnClick");
         }
 
+        public static bool Near(Vector3 a, Vector3 b)
+        {
+            return Vector3.Distance(a, b) < 1E-3f;
+        }
+
         public static bool Logged(string part)
         {
             return Logs.Exists(l => l.Contains(part));

@@ -75,6 +75,26 @@ namespace Assets.Plugins.Common
             return null;
         }
 
+        public static void ExtSetLocalPosition(this Transform trans, Vector3 position)
+        {
+            trans.localPosition = position;
+        }
+
+        public static Object ExtInstantiate(this Object original)
+        {
+            return Object.Instantiate(original);
+        }
+
+        public static void ExtDontDestroyOnLoad(this GameObject go)
+        {
+            Object.DontDestroyOnLoad(go);
+        }
+
+        public static T ExtGetComponent<T>(this GameObject go)
+        {
+            return go.GetComponent<T>();
+        }
+
         public static void ExtSetPosition(this Transform trans, Vector3 position)
         {
             trans.position = position;
