@@ -1,5 +1,4 @@
 // Stand-in for NGUI's UISprite: a widget that shows a sprite by name.
 public class UISprite : UIWidget
 {
-    public string spriteName;
 }

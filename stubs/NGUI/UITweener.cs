@@ -9,8 +9,6 @@ public abstract class UITweener : MonoBehaviour
     public List<EventDelegate> onFinished = new List<EventDelegate>();
     private float _factor;
 
-    public float tweenFactor { get { return _factor; } }
-
     protected abstract void OnUpdate(float factor);
 
     protected static T Begin<T>(GameObject go, float duration) where T : UITweener

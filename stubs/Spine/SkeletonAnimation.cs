@@ -25,11 +25,5 @@ namespace Spine
             _tracks[trackIndex] = entry;
             return entry;
         }
-
-        public TrackEntry GetCurrent(int trackIndex)
-        {
-            TrackEntry entry;
-            return _tracks.TryGetValue(trackIndex, out entry) ? entry : null;
-        }
     }
 }

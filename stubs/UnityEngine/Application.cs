@@ -8,13 +8,11 @@ namespace UnityEngine
     public static class Application
     {
         public static RuntimePlatform platform = RuntimePlatform.Android;
-        public static bool isEditor = false;
         public static bool isQuitting { get; internal set; }
 
         /// <summary>Calls made to Quit (the device leaves the program; the host stops its loop).</summary>
         public static event Action quitting;
 
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
         public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
         public static string persistentDataPath { get { return Folder("UNITY_PERSISTENT_DATA_PATH", "persistent"); } }
         public static string temporaryCachePath { get { return Folder("UNITY_TEMPORARY_CACHE_PATH", "cache"); } }

@@ -78,10 +78,5 @@ namespace UnityEngine
         {
             EngineLoop.StopCoroutine(routine);
         }
-
-        public void StopAllCoroutines()
-        {
-            EngineLoop.StopCoroutines(this);
-        }
     }
 }

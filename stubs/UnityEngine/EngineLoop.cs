@@ -107,15 +107,6 @@ namespace UnityEngine
             DestroyDue();
         }
 
-        /// <summary>Runs frames of deltaTime seconds until seconds have passed.</summary>
-        public static void Run(float seconds, float deltaTime)
-        {
-            for (float t = 0f; t < seconds - 1E-4f; t += deltaTime)
-            {
-                Frame(deltaTime);
-            }
-        }
-
         private static void SendToAll(GameObject go, string message)
         {
             foreach (Component c in go.components.ToArray())

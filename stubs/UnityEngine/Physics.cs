@@ -38,7 +38,6 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public const int DefaultRaycastLayers = -5;
 
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
         {

@@ -10,14 +10,10 @@ namespace UnityEngine
         public static bool HasKey(string key) { return _values.ContainsKey(key); }
         public static void DeleteKey(string key) { _values.Remove(key); }
         public static void DeleteAll() { _values.Clear(); }
-        public static void Save() { }
 
         public static string GetString(string key) { return GetString(key, string.Empty); }
         public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
         public static void SetString(string key, string value) { _values[key] = value; }
-        public static int GetInt(string key) { return GetInt(key, 0); }
-        public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
-        public static void SetInt(string key, int value) { _values[key] = value; }
 
         private static T Get<T>(string key, T defaultValue)
         {

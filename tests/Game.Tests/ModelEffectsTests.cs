@@ -10,12 +10,6 @@ namespace Game.Tests
 {
     public class ModelEffectsTests
     {
-        private static void Touch(TouchPhase phase, params Vector2[] positions)
-        {
-            Input.SetTouches(positions.Select((p, i) => new UnityEngine.Touch { fingerId = i, position = p, phase = phase }).ToArray());
-            EngineLoop.Frame(1f / 30f);
-        }
-
         private static Animation Clips(GameObject go, params (string name, float length, bool loop)[] clips)
         {
             Animation animation = go.AddComponent<Animation>();
@@ -54,23 +48,23 @@ namespace Game.Tests
             Assert.True(animation.IsPlaying("idle"));
 
             Vector2 onModel = camera.WorldToScreenPoint(Vector3.zero);
-            Touch(TouchPhase.Began, onModel);
-            Touch(TouchPhase.Moved, onModel + new Vector2(2000f, 0f));
+            TestEnv.Touch(TouchPhase.Began, onModel);
+            TestEnv.Touch(TouchPhase.Moved, onModel + new Vector2(2000f, 0f));
             Assert.Equal(2f, hero.transform.position.x, 3);
-            Touch(TouchPhase.Ended, onModel + new Vector2(2000f, 0f));
-            Touch(TouchPhase.Began, new Vector2(10f, 10f));
-            Touch(TouchPhase.Moved, new Vector2(400f, 10f));
+            TestEnv.Touch(TouchPhase.Ended, onModel + new Vector2(2000f, 0f));
+            TestEnv.Touch(TouchPhase.Began, new Vector2(10f, 10f));
+            TestEnv.Touch(TouchPhase.Moved, new Vector2(400f, 10f));
             Assert.Equal(2f, hero.transform.position.x, 3);
-            Touch(TouchPhase.Ended, new Vector2(400f, 10f));
+            TestEnv.Touch(TouchPhase.Ended, new Vector2(400f, 10f));
 
             onModel = camera.WorldToScreenPoint(hero.transform.position);
-            Touch(TouchPhase.Began, onModel, onModel + new Vector2(0f, 100f));
-            Touch(TouchPhase.Moved, onModel + new Vector2(10f, 0f), onModel + new Vector2(10f, 100f));
+            TestEnv.Touch(TouchPhase.Began, onModel, onModel + new Vector2(0f, 100f));
+            TestEnv.Touch(TouchPhase.Moved, onModel + new Vector2(10f, 0f), onModel + new Vector2(10f, 100f));
             Assert.Equal(180f - 28f, hero.transform.eulerAngles.y, 1);
-            Touch(TouchPhase.Moved, onModel + new Vector2(10f, -10f), onModel + new Vector2(10f, 110f));
-            Touch(TouchPhase.Moved, onModel + new Vector2(10f, -16f), onModel + new Vector2(10f, 116f));
+            TestEnv.Touch(TouchPhase.Moved, onModel + new Vector2(10f, -10f), onModel + new Vector2(10f, 110f));
+            TestEnv.Touch(TouchPhase.Moved, onModel + new Vector2(10f, -16f), onModel + new Vector2(10f, 116f));
             Assert.Equal(0.3f * 2f, hero.transform.localScale.x, 3);
-            Touch(TouchPhase.Ended, onModel, onModel);
+            TestEnv.Touch(TouchPhase.Ended, onModel, onModel);
             Input.SetTouches();
 
             Random.InitState(3);

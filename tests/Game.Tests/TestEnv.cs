@@ -68,6 +68,18 @@ namespace Game.Tests
             return texts;
         }
 
+        /// <summary>The device reports these fingers (ids 0, 1, …) in this phase, then a frame runs.</summary>
+        public static void Touch(TouchPhase phase, params Vector2[] positions)
+        {
+            var touches = new UnityEngine.Touch[positions.Length];
+            for (int i = 0; i < positions.Length; i++)
+            {
+                touches[i] = new UnityEngine.Touch { fingerId = i, position = positions[i], phase = phase };
+            }
+            Input.SetTouches(touches);
+            EngineLoop.Frame(1f / 30f);
+        }
+
         /// <summary>Clicks a button as NGUI's camera does.</summary>
         public static void Click(GameObject button)
         {

@@ -9,20 +9,9 @@ namespace Game.Tests
 {
     public class TouchTests
     {
-        private static void Touch(TouchPhase phase, params Vector2[] positions)
-        {
-            var touches = new UnityEngine.Touch[positions.Length];
-            for (int i = 0; i < positions.Length; i++)
-            {
-                touches[i] = new UnityEngine.Touch { fingerId = i, position = positions[i], phase = phase };
-            }
-            Input.SetTouches(touches);
-            EngineLoop.Frame(1f / 30f);
-        }
-
         private static void Lift(Vector2 position)
         {
-            Touch(TouchPhase.Ended, position);
+            TestEnv.Touch(TouchPhase.Ended, position);
             Input.SetTouches();
         }
 
@@ -68,22 +57,22 @@ namespace Game.Tests
             var paddle = new GamePaddle();
             paddle.Initialize(group, knob);
 
-            Touch(TouchPhase.Began, new Vector2(100f, 100f));
+            TestEnv.Touch(TouchPhase.Began, new Vector2(100f, 100f));
             paddle.ProcStartPress();
             Assert.False(group.activeSelf);
-            Touch(TouchPhase.Stationary, new Vector2(100f, 100f));
-            Touch(TouchPhase.Moved, new Vector2(300f, 100f));
+            TestEnv.Touch(TouchPhase.Stationary, new Vector2(100f, 100f));
+            TestEnv.Touch(TouchPhase.Moved, new Vector2(300f, 100f));
             Assert.True(group.activeSelf);
             Assert.Equal(1f, group.GetComponentsInChildren<UISprite>()[1].alpha);
-            Touch(TouchPhase.Moved, new Vector2(300f, 100f));
+            TestEnv.Touch(TouchPhase.Moved, new Vector2(300f, 100f));
             Assert.True(knob.transform.localPosition == new Vector3(80f, 0f, 0f));
             Assert.True(listener.Moves[0] == Vector3.zero);
             EngineLoop.Frame(0.05f);
             Assert.True(listener.Moves[listener.Moves.Count - 1] == Vector3.right);
 
-            Touch(TouchPhase.Moved, new Vector2(100f, 130f));
+            TestEnv.Touch(TouchPhase.Moved, new Vector2(100f, 130f));
             Assert.True(knob.transform.localPosition == new Vector3(0f, 30f, 0f));
-            Touch(TouchPhase.Moved, new Vector2(100f, 130f));
+            TestEnv.Touch(TouchPhase.Moved, new Vector2(100f, 130f));
             Assert.True(listener.Moves[listener.Moves.Count - 1] == Vector3.up);
 
             Lift(new Vector2(100f, 130f));
@@ -94,10 +83,10 @@ namespace Game.Tests
 
             paddle.SetEnable(false);
             int sent = listener.Moves.Count;
-            Touch(TouchPhase.Began, new Vector2(100f, 100f));
+            TestEnv.Touch(TouchPhase.Began, new Vector2(100f, 100f));
             paddle.ProcStartPress();
-            Touch(TouchPhase.Moved, new Vector2(300f, 100f));
-            Touch(TouchPhase.Moved, new Vector2(300f, 100f));
+            TestEnv.Touch(TouchPhase.Moved, new Vector2(300f, 100f));
+            TestEnv.Touch(TouchPhase.Moved, new Vector2(300f, 100f));
             EngineLoop.Frame(0.05f);
             Assert.Equal(sent, listener.Moves.Count);
             Assert.True(knob.transform.localPosition == Vector3.zero);
@@ -118,12 +107,12 @@ namespace Game.Tests
                 TestEnv.Frames(30, 0.1f);
                 Assert.Equal(60f, go.transform.eulerAngles.y, 1);
 
-                Touch(TouchPhase.Began, new Vector2(500f, 500f));
-                Touch(TouchPhase.Moved, new Vector2(600f, 500f));
-                Touch(TouchPhase.Moved, new Vector2(700f, 500f));
+                TestEnv.Touch(TouchPhase.Began, new Vector2(500f, 500f));
+                TestEnv.Touch(TouchPhase.Moved, new Vector2(600f, 500f));
+                TestEnv.Touch(TouchPhase.Moved, new Vector2(700f, 500f));
                 TestEnv.Frames(30, 0.1f);
                 Assert.Equal(40f, go.transform.eulerAngles.y, 1);
-                Touch(TouchPhase.Moved, new Vector2(700f, 2000f));
+                TestEnv.Touch(TouchPhase.Moved, new Vector2(700f, 2000f));
                 TestEnv.Frames(30, 0.1f);
                 Assert.Equal(90f, go.transform.eulerAngles.x, 1);
                 Lift(new Vector2(700f, 2000f));
@@ -171,7 +160,7 @@ namespace Game.Tests
             hall.SetActive(true);
 
             Vector2 centre = new Vector2(Screen.width / 2f, Screen.height / 2f);
-            Touch(TouchPhase.Began, centre);
+            TestEnv.Touch(TouchPhase.Began, centre);
             Lift(centre);
             Assert.Equal(new[] { statue.transform }, hits);
 
@@ -180,13 +169,13 @@ namespace Game.Tests
             var button = new GameObject("Button") { layer = 5 };
             button.AddComponent<BoxCollider>().size = new Vector3(1f, 1f, 1f);
             button.transform.position = ui.transform.position + new Vector3(0f, 0f, 5f);
-            Touch(TouchPhase.Began, centre);
+            TestEnv.Touch(TouchPhase.Began, centre);
             Lift(centre);
             Assert.Single(hits);
             UICamera.currentCamera = null;
 
-            Touch(TouchPhase.Began, new Vector2(100f, 100f));
-            Touch(TouchPhase.Moved, new Vector2(200f, 100f));
+            TestEnv.Touch(TouchPhase.Began, new Vector2(100f, 100f));
+            TestEnv.Touch(TouchPhase.Moved, new Vector2(200f, 100f));
             Lift(new Vector2(200f, 100f));
             Assert.Equal(new[] { "begin", "move", "end" }, drags);
             Assert.Single(hits);
@@ -214,15 +203,15 @@ namespace Game.Tests
             UnionTerritoryBigMapListener listener = new GameObject("Map").AddComponent<UnionTerritoryBigMapListener>();
             listener.ListenFingerInput((i, p, s) => drags.Add("begin"), (i, p, d) => drags.Add("move"), (i, p) => drags.Add("end"));
             listener.RegisterFingerInputDrag();
-            Touch(TouchPhase.Began, new Vector2(100f, 100f));
-            Touch(TouchPhase.Moved, new Vector2(200f, 100f));
+            TestEnv.Touch(TouchPhase.Began, new Vector2(100f, 100f));
+            TestEnv.Touch(TouchPhase.Moved, new Vector2(200f, 100f));
             Lift(new Vector2(200f, 100f));
             Assert.Equal(new[] { "begin", "move", "end" }, drags);
 
             Camera ui = UiCamera();
             UICamera.first.eventReceiverMask = 1 << 11;
-            Touch(TouchPhase.Began, new Vector2(100f, 100f));
-            Touch(TouchPhase.Moved, new Vector2(200f, 100f));
+            TestEnv.Touch(TouchPhase.Began, new Vector2(100f, 100f));
+            TestEnv.Touch(TouchPhase.Moved, new Vector2(200f, 100f));
             Lift(new Vector2(200f, 100f));
             Assert.Equal(3, drags.Count);
 
@@ -230,8 +219,8 @@ namespace Game.Tests
             var block = new GameObject("Block") { layer = 17 };
             block.AddComponent<BoxCollider>().size = new Vector3(100f, 100f, 1f);
             block.transform.position = new Vector3(0f, 0f, 5f);
-            Touch(TouchPhase.Began, new Vector2(100f, 100f));
-            Touch(TouchPhase.Moved, new Vector2(200f, 100f));
+            TestEnv.Touch(TouchPhase.Began, new Vector2(100f, 100f));
+            TestEnv.Touch(TouchPhase.Moved, new Vector2(200f, 100f));
             Lift(new Vector2(200f, 100f));
             Assert.Equal(3, drags.Count);
             UICamera.currentCamera = null;
