@@ -154,6 +154,13 @@ public class MissileShoot : MonoBehaviour
     /// </summary>
     public void StopLaunchMissile()
     {
+        // With nothing in flight, or once landed with the end coroutine already running, there is
+        // nothing to stop.
+        if (null == _launchMissileCoroutine)
+        {
+            return;
+        }
+
         if (null != _launchMissileCoroutine)
         {
             StopCoroutine(_launchMissileCoroutine);
@@ -328,6 +335,7 @@ public class MissileShoot : MonoBehaviour
     /// </summary>
     private void OnMissileLaunchEnd()
     {
+        _launchMissileCoroutine = null;
         StartCoroutine(MissileLaunchEnd());
     }
 

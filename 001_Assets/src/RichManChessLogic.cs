@@ -28,6 +28,7 @@ public class RichManChessLogic : MonoBehaviour
 		if (finishTime <= 0f)
 		{
 			base.transform.localPosition = targetPos;
+			IsMoveing = false;
 			return;
 		}
 		IsMoveing = true;
@@ -42,10 +43,8 @@ public class RichManChessLogic : MonoBehaviour
 	{
 		if (IsMoveing)
 		{
-			// Adds time since BeginTime every frame, so PassTime grows faster than real time
-			// unless BeginTime is refreshed.
 			float num = Time.realtimeSinceStartup - BeginTime;
-			PassTime += num;
+			PassTime = num;
 			float num2 = PassTime / FinishTime;
 			if (num2 > 1f)
 			{

@@ -532,7 +532,7 @@ public class CMCycleScrollView : MonoBehaviour
         {
             // The fractional part of the scroll within one ring turn. mScrollValue -2.3 with 8
             // slots gives -0.2875 - 0 = -0.2875, then times 8 gives -2.3; each slot adds its index
-            // and wraps into 0..mItemNum.
+            // and wraps into [0, mItemNum).
             Single tScrollValue = mScrollValue / mItemNum - (Int32) mScrollValue / mItemNum;
             tScrollValue *= mItemNum;
 
@@ -551,7 +551,7 @@ public class CMCycleScrollView : MonoBehaviour
 
                 Single iValue = tScrollValue + i;
 
-                if (iValue > mItemNum)
+                if (iValue >= mItemNum)
                 {
                     iValue -= mItemNum;
                 }

@@ -112,7 +112,7 @@ public static class VersionInfo
                     // A value like "CHT, EN" gives ["CHT","EN"]. Empty entries, such as one after
                     // a trailing comma, are kept as "".
                     string[] lans = content.Split(new char[] {','});
-                    for (int i = 0; i < lans.Length; i++)
+                    for (int i = 0; i < lans.Length && content.Trim().Length > 0; i++)
                     {
                         mLanguageList.Add(lans[i].Trim());
                     }

@@ -176,6 +176,14 @@ namespace UnityEngine
                 }
                 return copy;
             }
+            if (value != null && value.GetType().IsValueType && !value.GetType().IsPrimitive)
+            {
+                // A struct is copied field by field, so the references it holds are remapped too.
+                foreach (FieldInfo f in value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    f.SetValue(value, MapValue(f.GetValue(value), map));
+                }
+            }
             return value;
         }
     }

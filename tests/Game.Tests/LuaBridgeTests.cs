@@ -116,6 +116,8 @@ namespace Game.Tests
             action.Set("empty", "");
             PandoraService.GetInstance().OnSendAction(action);
             Assert.Equal(new Dictionary<string, string> { { "op", "close" } }, PandoraSDK.Actions[0]);
+            PandoraService.GetInstance().OnSendAction(null);
+            Assert.Single(PandoraSDK.Actions);
         }
 
         [Fact]

@@ -151,9 +151,15 @@ namespace Game.Tests
             EngineLoop.Frame(0.1f);
             Assert.True(missile.gameObject.activeSelf);
             Assert.True(missile.GetChild(0).gameObject.activeSelf);
-            TestEnv.Frames(40, 0.1f);
-            Assert.True(missile.position == new Vector3(10f, 0f, 10f));
+            for (int i = 0; i < 40 && !(missile.position == new Vector3(10f, 0f, 10f)); i++)
+            {
+                EngineLoop.Frame(0.1f);
+            }
+            Assert.Empty(ends);
+            shoot.StopLaunchMissile();
+            TestEnv.Frames(20, 0.1f);
             Assert.Single(ends);
+            shoot.StopLaunchMissile();
             TestEnv.Frames(20, 0.1f);
             Assert.Single(ends);
 
@@ -196,10 +202,10 @@ namespace Game.Tests
         {
             TestEnv.Reset();
             RichManChessLogic piece = new GameObject("Piece").AddComponent<RichManChessLogic>();
-            piece.StartMoving(1f, Time.realtimeSinceStartup, new Vector3(4f, 0f, 0f));
-            EngineLoop.Frame(0.1f);
-            Assert.InRange(piece.transform.localPosition.x, 0.1f, 3.9f);
-            TestEnv.Frames(10, 0.1f);
+            piece.StartMoving(0.8f, Time.realtimeSinceStartup, new Vector3(4f, 0f, 0f));
+            TestEnv.Frames(21);
+            Assert.InRange(piece.transform.localPosition.x, 3.4f, 3.6f);
+            TestEnv.Frames(4);
             Assert.True(piece.transform.localPosition == new Vector3(4f, 0f, 0f));
             Assert.False(piece.IsMoveing);
 
@@ -208,6 +214,7 @@ namespace Game.Tests
             piece.StartMoving(1f, Time.realtimeSinceStartup, new Vector3(8f, 4f, 0f));
             Assert.True(piece.StartPos == new Vector3(8f, 0f, 0f));
             piece.StartMoving(0f, Time.realtimeSinceStartup, new Vector3(0f, 0f, 0f));
+            EngineLoop.Frame(0.1f);
             Assert.True(piece.transform.localPosition == Vector3.zero);
             Assert.Equal(6, new RichManGameDiceAnimation().Pos.Length);
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using Assets.Scripts.Framework.AssetService;
 using UnityEngine;
 using Xunit;
@@ -134,30 +133,26 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void PrefabLightmapsApplyOnEnable()
+        public void PrefabLightmapsApplyToTheInstance()
         {
             TestEnv.Reset();
             RenderSettings.fog = true;
-            var go = new GameObject("prefab");
-            go.SetActive(false);
-            MeshRenderer renderer = go.AddComponent<MeshRenderer>();
-            PrefabLightmapData data = go.AddComponent<PrefabLightmapData>();
-            var lightmap = new Texture2D();
-            Type infoType = typeof(PrefabLightmapData).GetNestedType("RendererInfo", BindingFlags.NonPublic);
-            Array infos = Array.CreateInstance(infoType, 1);
-            object info = Activator.CreateInstance(infoType);
-            infoType.GetField("renderer").SetValue(info, renderer);
-            infoType.GetField("lightmapIndex").SetValue(info, 3);
-            infoType.GetField("lightmapTilingOffset").SetValue(info, new Vector4(1f, 1f, 0.5f, 0.5f));
-            infos.SetValue(info, 0);
-            typeof(PrefabLightmapData).GetField("m_RendererInfo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(data, infos);
-            typeof(PrefabLightmapData).GetField("m_Lightmaps", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(data, new[] { lightmap });
+            WithSceneContent(false, () =>
+            {
+                File.WriteAllText(Resources.root + "/Scene/Island.prefab.json",
+                    "{ \"name\": \"Island\", \"components\": [ { \"type\": \"MeshRenderer\" }, { \"type\": \"PrefabLightmapData\", \"fields\": { " +
+                    "\"m_RendererInfo\": [ { \"renderer\": \"@\", \"lightmapIndex\": 3, \"lightmapTilingOffset\": [1, 1, 0.5, 0.5] } ], " +
+                    "\"m_Lightmaps\": [ \"res:Scene/Tex/rock\" ] } } ] }");
+                GameObject prefab = Resources.Load<GameObject>("Scene/Island");
+                GameObject island = UnityEngine.Object.Instantiate(prefab);
 
-            go.SetActive(true);
-            Assert.False(RenderSettings.fog);
-            Assert.Equal(Color.black, RenderSettings.fogColor);
-            Assert.Same(lightmap, LightmapSettings.lightmaps[0].lightmapFar);
-            Assert.Equal((3, new Vector4(1f, 1f, 0.5f, 0.5f)), (renderer.lightmapIndex, renderer.lightmapTilingOffset));
+                Assert.False(RenderSettings.fog);
+                Assert.Equal(Color.black, RenderSettings.fogColor);
+                Assert.Same(prefab.GetComponent<PrefabLightmapData>().GetLightmaps()[0], LightmapSettings.lightmaps[0].lightmapFar);
+                Renderer renderer = island.GetComponent<MeshRenderer>();
+                Assert.Equal((3, new Vector4(1f, 1f, 0.5f, 0.5f)), (renderer.lightmapIndex, renderer.lightmapTilingOffset));
+                Assert.Equal(-1, prefab.GetComponent<MeshRenderer>().lightmapIndex);
+            });
         }
     }
 }

@@ -39,7 +39,12 @@ namespace Game.Tests
             VersionInfo.LoadReleaseInfo();
             Assert.Equal("CHT", VersionInfo.CurrentLanaguage);
 
-            File.WriteAllText(Path.Combine(Directory.CreateDirectory(FileManager.CombinePath(FileManager.GetIFSExtractPath(), "PkgBase")).FullName, "language.cfg"), "EN, CHS");
+            string config = Path.Combine(Directory.CreateDirectory(FileManager.CombinePath(FileManager.GetIFSExtractPath(), "PkgBase")).FullName, "language.cfg");
+            File.WriteAllText(config, "");
+            VersionInfo.LoadReleaseInfo();
+            Assert.Equal("CHT", VersionInfo.CurrentLanaguage);
+
+            File.WriteAllText(config, "EN, CHS");
             PlayerPrefs.SetString("SELECTED_LANGUAGE", "chs");
             VersionInfo.LoadReleaseInfo();
             Assert.Equal("chs", VersionInfo.CurrentLanaguage);

@@ -53,10 +53,13 @@ namespace Game.Tests
             Assert.Contains(Localize.GetString("InitGamePhrase1"), shown);
             Assert.True(TestEnv.Logged("update flow finished"));
             Assert.Null(GameObject.Find("Update(Clone)"));
+            Assert.False(TestEnv.Logged("Error: "));
 
             TestEnv.Reset(true);
             File.Delete(Extract + "/PkgBase/sskgame.ifs.res");
+            File.Delete(Extract + "/PkgBase/Bundles/ui.bundle");
             Boot(20);
+            Assert.True(TestEnv.Logged("bundle Bundles/ui.bundle not found"));
             Assert.True(TestEnv.Logged("AfterAppUpdate - Not new app"));
             Assert.True(TestEnv.Logged("FirstExtract - Start(): Not new app"));
             Assert.False(TestEnv.Logged("OnGetNewVersionInfo"));

@@ -104,6 +104,15 @@ namespace Game.Tests
             Assert.Equal(4, c.View.Value);
             Assert.Equal(new[] { "start 4", "stop 4" }, c.Events.Where(e => !e.StartsWith("label")));
 
+            c.View.mIsCircle = true;
+            c.View.SetData(3, 7);
+            c.View.gameObject.SendMessage("OnPress", true);
+            EngineLoop.Frame(0.02f);
+            c.View.gameObject.SendMessage("OnDrag", new Vector2(0f, -40f));
+            c.View.gameObject.SendMessage("OnPress", false);
+            TestEnv.Frames(150, 0.02f);
+            Assert.Equal(8, c.Items.Take(8).Select(i => i.transform.localPosition.y).Distinct().Count());
+
             c.View.SetData(new[] { "spring", "summer", "autumn" });
             Assert.Equal("spring", Label(c.Items[0]));
             Assert.Equal("summer", Label(c.Items[2]));

@@ -19,6 +19,12 @@ namespace Assets.Plugins.Resource
         /// </summary>
         public List<string> Bundles { get { return _bundles; } }
 
+        public override bool Initialize()
+        {
+            LoadConfigure();
+            return true;
+        }
+
         public void LoadConfigure()
         {
             _bundles.Clear();

@@ -228,7 +228,11 @@ namespace Assets.Scripts.Logic.Pandora
 
         public void OnSendAction(LuaTable t)
         {
-            PandoraSDK.Do(ToAction(t));
+            Dictionary<string, string> action = ToAction(t);
+            if (action != null)
+            {
+                PandoraSDK.Do(action);
+            }
         }
 
         public string[] GetUIPanelPathArray(string key)
