@@ -4,7 +4,6 @@ using UnityEngine;
 public enum RotationFallbackType
 {
     RotationQuaternion,
-    OrientationAndAcceleration,
 }
 
 public static class SensorHelper

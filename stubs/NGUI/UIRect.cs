@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UIRect and UIWidgetContainer: a rectangle's world corners (bottom-left, top-left,
-// top-right, bottom-right) and the plain base of widget containers.
+// Stand-in for NGUI's UIRect, UIWidgetContainer and UIScrollView: a rectangle's world corners (bottom-left,
+// top-left, top-right, bottom-right), the plain base of widget containers, and the scroll view's Movement.
 using UnityEngine;
 
 public abstract class UIRect : MonoBehaviour

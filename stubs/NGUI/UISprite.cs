@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UISprite: a widget that shows a sprite by name.
+// Stand-in for NGUI's UISprite: a sprite widget.
 public class UISprite : UIWidget
 {
 }

@@ -1,5 +1,4 @@
-// Stand-in for Spine's SkeletonAnimation: its animation state remembers each track's animation (no skeleton is drawn).
-using System.Collections.Generic;
+// Stand-in for Spine's SkeletonAnimation and its AnimationState (no skeleton is drawn).
 using UnityEngine;
 
 public class SkeletonAnimation : MonoBehaviour
@@ -17,13 +16,9 @@ namespace Spine
 
     public class AnimationState
     {
-        private readonly Dictionary<int, TrackEntry> _tracks = new Dictionary<int, TrackEntry>();
-
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
         {
-            var entry = new TrackEntry { Animation = animationName, Loop = loop };
-            _tracks[trackIndex] = entry;
-            return entry;
+            return new TrackEntry { Animation = animationName, Loop = loop };
         }
     }
 }

@@ -10,7 +10,6 @@ namespace UnityEngine
         public bool orthographic;
         public float orthographicSize = 5f;
         public int cullingMask = -1;
-        public float depth;
 
         /// <summary>The first enabled camera tagged "MainCamera".</summary>
         public static Camera main

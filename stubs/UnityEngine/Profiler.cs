@@ -6,6 +6,6 @@ namespace UnityEngine
     public static class Profiler
     {
         public static uint GetMonoUsedSize() { return (uint)Math.Min(GC.GetTotalMemory(false), uint.MaxValue); }
-        public static uint GetMonoHeapSize() { return (uint)Math.Min(GC.GetGCMemoryInfo().HeapSizeBytes, uint.MaxValue); }
+        public static uint GetMonoHeapSize() { return Math.Max((uint)Math.Min(GC.GetGCMemoryInfo().HeapSizeBytes, uint.MaxValue), GetMonoUsedSize()); }
     }
 }

@@ -103,9 +103,7 @@ namespace UnityEngine
         private readonly byte[] _bytes;
 
         public TextAsset(byte[] bytes) { _bytes = bytes; }
-        public TextAsset(string text) { _bytes = System.Text.Encoding.UTF8.GetBytes(text); }
 
-        public byte[] bytes { get { return _bytes; } }
         public string text { get { return System.Text.Encoding.UTF8.GetString(_bytes); } }
     }
 

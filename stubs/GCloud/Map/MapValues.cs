@@ -19,10 +19,9 @@ namespace Gcloud.Map
 
     public struct ARect
     {
-        public APoint Origin;
         public ASize Size;
 
-        public ARect(APoint origin, ASize size) { Origin = origin; Size = size; }
+        public ARect(APoint origin, ASize size) { Size = size; }
     }
 
     public struct AOffset
@@ -35,9 +34,9 @@ namespace Gcloud.Map
 
     public struct AColor
     {
-        public int R, G, B, A;
+        public int B, A;
 
-        public AColor(int r, int g, int b, int a) { R = r; G = g; B = b; A = a; }
+        public AColor(int r, int g, int b, int a) { B = b; A = a; }
     }
 
     public struct ATriStateColor
@@ -62,8 +61,6 @@ namespace Gcloud.Map
 
     public class AImage
     {
-        public string FilePath;
-
-        public AImage(AImageType type, object data, object size, string filePath) { FilePath = filePath; }
+        public AImage(AImageType type, object data, object size, string filePath) { }
     }
 }

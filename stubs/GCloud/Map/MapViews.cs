@@ -1,5 +1,5 @@
 // Stand-in for the GCloud Map SDK (Gcloud.Map): the native map overlay's scene, pages, map views, markers,
-// buttons, labels and images. They keep what is set on them; the host or a test clicks buttons and markers.
+// buttons, labels and images. They keep what is set on them; the host or a test clicks buttons.
 using System;
 using System.Collections.Generic;
 
@@ -138,33 +138,20 @@ namespace Gcloud.Map
     public class AMarker : IAMarker
     {
         public ACoordinate Position { get; set; }
-        public AMarkerIcon Icon;
-        private Action<int> _clicked;
 
-        public void SetIcon(AMarkerIcon icon) { Icon = icon; }
-        public void AddClickedCallback(Action<int> callback) { _clicked += callback; }
-
-        /// <summary>The player taps the marker.</summary>
-        public void Click(int index)
-        {
-            if (_clicked != null)
-            {
-                _clicked(index);
-            }
-        }
+        public void SetIcon(AMarkerIcon icon) { }
+        public void AddClickedCallback(Action<int> callback) { }
     }
 
     public class AMarkerIcon
     {
         public ASize Size;
         public AOffset Offset;
-        public List<IALabel> Labels;
 
         public AMarkerIcon(ASize size, AOffset offset, List<IAImageView> images, List<IALabel> labels)
         {
             Size = size;
             Offset = offset;
-            Labels = labels;
         }
     }
 
