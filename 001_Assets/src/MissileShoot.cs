@@ -161,10 +161,7 @@ public class MissileShoot : MonoBehaviour
             return;
         }
 
-        if (null != _launchMissileCoroutine)
-        {
-            StopCoroutine(_launchMissileCoroutine);
-        }
+        StopCoroutine(_launchMissileCoroutine);
 
         // The missile's tween would end the launch a second time; the end coroutine calls back once.
         iTween.Stop(_missileTrans.gameObject);

@@ -111,8 +111,8 @@ public static class VersionInfo
                     string content = System.Text.Encoding.UTF8.GetString(bytes);
                     // A value like "CHT, EN" gives ["CHT","EN"]. Empty entries, such as one after
                     // a trailing comma, are kept as "".
-                    string[] lans = content.Split(new char[] {','});
-                    for (int i = 0; i < lans.Length && content.Trim().Length > 0; i++)
+                    string[] lans = content.Trim().Length == 0 ? new string[0] : content.Split(new char[] {','});
+                    for (int i = 0; i < lans.Length; i++)
                     {
                         mLanguageList.Add(lans[i].Trim());
                     }

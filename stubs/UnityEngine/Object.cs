@@ -159,7 +159,7 @@ namespace UnityEngine
                 }
                 return copy;
             }
-            if (value != null && value.GetType().IsValueType && !value.GetType().IsPrimitive)
+            if (value != null && value.GetType().IsValueType && !value.GetType().IsPrimitive && !value.GetType().IsEnum)
             {
                 // A struct is copied field by field, so the references it holds are remapped too.
                 foreach (FieldInfo f in value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))

@@ -3,10 +3,7 @@ namespace Gcloud.Map
 {
     public struct APoint
     {
-        public int X;
-        public int Y;
-
-        public APoint(int x, int y) { X = x; Y = y; }
+        public APoint(int x, int y) { }
     }
 
     public struct ASize
@@ -26,24 +23,17 @@ namespace Gcloud.Map
 
     public struct AOffset
     {
-        public int X;
-        public int Y;
-
-        public AOffset(int x, int y) { X = x; Y = y; }
+        public AOffset(int x, int y) { }
     }
 
     public struct AColor
     {
-        public int B, A;
-
-        public AColor(int r, int g, int b, int a) { B = b; A = a; }
+        public AColor(int r, int g, int b, int a) { }
     }
 
     public struct ATriStateColor
     {
-        public AColor Normal;
-
-        public ATriStateColor(AColor normal) { Normal = normal; }
+        public ATriStateColor(AColor normal) { }
     }
 
     public struct ACoordinate

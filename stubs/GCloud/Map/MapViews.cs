@@ -17,12 +17,10 @@ namespace Gcloud.Map
         /// <summary>The scene on screen (the SDK shows one native overlay at a time).</summary>
         public static AScene Current;
 
-        public ASize Size;
         public readonly List<IAPage> Pages = new List<IAPage>();
 
         public void InitParameter(ASize size)
         {
-            Size = size;
             Current = this;
         }
 
@@ -145,13 +143,8 @@ namespace Gcloud.Map
 
     public class AMarkerIcon
     {
-        public ASize Size;
-        public AOffset Offset;
-
         public AMarkerIcon(ASize size, AOffset offset, List<IAImageView> images, List<IALabel> labels)
         {
-            Size = size;
-            Offset = offset;
         }
     }
 
