@@ -413,7 +413,7 @@ public class CMCycleScrollView : MonoBehaviour
 
         Single scrollTime = force2 / mScrollDump;
 
-        Single distance = force2 * scrollTime + 0.5f * mScrollDump * scrollTime * scrollTime;
+        Single distance = force2 * scrollTime - 0.5f * mScrollDump * scrollTime * scrollTime;
 
         mTweenScrollValue = (Single) Math.Round(mScrollValue + distance * mScrollForceSign);
 

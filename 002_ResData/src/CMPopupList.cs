@@ -89,9 +89,9 @@ public class CMPopupList : UIWidgetContainer
                     }
                 }
 
-                // Entries without a label are skipped in items, so item indices can drift from
-                // itemData indices; a null entry would throw here.
-                UILabel lbl = itemData[i].GetComponentInChildren<UILabel>();
+                // Empty slots and entries without a label are skipped in items, so item indices can
+                // drift from itemData indices.
+                UILabel lbl = go != null ? go.GetComponentInChildren<UILabel>() : null;
 
                 if (lbl != null) items.Add(lbl.text);
             }
@@ -178,11 +178,12 @@ public class CMPopupList : UIWidgetContainer
                 {
                     for (int i = 0; i < itemData.Length; ++i)
                     {
-                        // Matches the clicked object by its itemData index, then closes the list
-                        // and restores the folded indicator whether or not anything matched.
+                        // Matches the clicked object and selects its label's text, then closes the
+                        // list and restores the folded indicator whether or not anything matched.
                         if (go == itemData[i])
                         {
-                            selectedIndex = i;
+                            UILabel lbl = go.GetComponentInChildren<UILabel>();
+                            if (lbl != null) value = lbl.text;
                             break;
                         }
                     }

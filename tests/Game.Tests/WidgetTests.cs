@@ -163,7 +163,7 @@ namespace Game.Tests
                 label.text = name;
                 label.transform.SetParent(item.transform);
                 return item;
-            }).ToArray();
+            }).Append(null).ToArray();
             var chosen = new List<string>();
             EventDelegate.Add(popup.onChange, () => chosen.Add(CMPopupList.current.value));
             root.SetActive(true);
