@@ -22,12 +22,16 @@ public class AntialiasData : ICheatData
     }
 
     /// <summary>
-    /// Items() shows the sample counts "0", "2", "4", "8", but index 0 writes nothing. Picking "0"
-    /// therefore leaves the previous antiAliasing value in place instead of setting 0.
+    /// Items() shows the sample counts "0", "2", "4", "8"; each index writes its own count, so "0"
+    /// turns antialiasing off.
     /// </summary>
     public void Finish(int index)
     {
-        if (index == 1)
+        if (index == 0)
+        {
+            QualitySettings.antiAliasing = 0;
+        }
+        else if (index == 1)
         {
             QualitySettings.antiAliasing = 2;
         }

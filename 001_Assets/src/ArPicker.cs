@@ -85,6 +85,8 @@ public class ArPicker : MonoBehaviour, IScheduleHandler
             return;
         }
 
+        // A walk still running would keep moving the newly placed model away from its place.
+        StopRandomWalk();
         _modelAsset = model;
         if (isWorldPos)
         {
@@ -385,9 +387,9 @@ public class ArPicker : MonoBehaviour, IScheduleHandler
         }
 
         // The scale is multiplied by (1 + 10·delta/startLength). For example, startLength 200 and
-        // delta 2 gives ×1.1. There is no lower or upper limit, so a large negative delta can
-        // drive the scale to zero or below.
-        var ratio = -delta * 10 / _mPinchStartLength;
+        // delta 2 gives ×1.1. A fast pinch-in shrinks it by at most half per event, so the scale
+        // never reaches zero or below.
+        var ratio = Mathf.Min(-delta * 10 / _mPinchStartLength, 0.5f);
         var curScale = _modelAsset.Tf.localScale;
         var addScale = curScale * ratio;
         _modelAsset.Tf.localScale = curScale - addScale;

@@ -37,11 +37,11 @@ public class BattleToolService : Singleton<BattleToolService>, IScheduleHandler
     {
         if (null != _iBattleTool)
         {
-            // A tool that returns false from Update gets End, but stays set, so Update and End are
-            // called again on every later frame.
+            // A tool that returns false from Update gets End once and is then cleared.
             if (!_iBattleTool.Update())
             {
                 _iBattleTool.End();
+                _iBattleTool = null;
             }
         }
     }

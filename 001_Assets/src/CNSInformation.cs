@@ -16,16 +16,15 @@ public class CNSInformation : ICheatData
     }
 
     /// <summary>
-    /// Index 0 "On" has no branch and index 2 lies past the two items, so the SystemSetting branch
-    /// runs only if some caller passes 2. Index 1 "Off" sets NeverSleep.
+    /// Index 0 "On" keeps the screen awake; index 1 "Off" gives sleep back to the system setting.
     /// </summary>
     public void Finish(int index)
     {
-        if (index == 1)
+        if (index == 0)
         {
             Screen.sleepTimeout = SleepTimeout.NeverSleep;
         }
-        else if (index == 2)
+        else if (index == 1)
             Screen.sleepTimeout = SleepTimeout.SystemSetting;
     }
 

@@ -16,12 +16,12 @@ public class CNSPerformance : ICheatData
     }
 
     /// <summary>
-    /// Index 0 "Off" does nothing here. Index 1 "On" runs the stop sequence: save, destroy the
-    /// detail objects, then send the end message.
+    /// Index 0 "Off" runs the stop sequence: save, destroy the detail objects, then send the end
+    /// message. Index 1 "On" starts the statistics.
     /// </summary>
     public void Finish(int index)
     {
-        if (index == 1)
+        if (index == 0)
         {
             // The data is saved before the Destory* calls run.
             PerformanceDataAnalysis.SaveData();
@@ -29,7 +29,7 @@ public class CNSPerformance : ICheatData
             PerformanceDataAnalysis.DestoryHatredDetail();
             MessageHelper.SendMessage((int)MessageConst.CS_PERFORMANCE_END_DETAIL, 0);
         }
-        else if (index == 2)
+        else if (index == 1)
         {
             PerformanceDataAnalysis.OpenPerformanceAnalysis = true;
             PerformanceDataAnalysis.OpenRenderAnalysis = false;

@@ -22,11 +22,12 @@ public class GcStrategyData : ICheatData
     }
 
     /// <summary>
-    /// Index 0 "None" clears neither flag, and each branch sets only its own flag. Picking "TDR"
-    /// after "Always" leaves AlwaysGc true, so both end up on together.
+    /// Both flags are cleared first, so "None" turns both off and only one strategy is on at a time.
     /// </summary>
     public void Finish(int index)
     {
+        SystemSetting.EnableTdrLimit = false;
+        AssetService.AlwaysGc = false;
         if (index == 1)
         {
             SystemSetting.EnableTdrLimit = true;

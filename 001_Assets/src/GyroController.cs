@@ -139,9 +139,9 @@ public class GyroController : MonoBehaviour
 		transform.localRotation = Quaternion.Slerp(transform.localRotation, targetRotation, deltaTime * GyroLerpTimeScale);
 		if (BOpenRotateAudio && !string.IsNullOrEmpty(RotatePlayAudio))
 		{
-			// The sound plays once per RotateAudioDegree of yaw swing; the reference then moves,
-			// so a slow 30 degree turn with the default 10 gives three plays.
-			if (Mathf.Abs(_audioYDegree - transform.eulerAngles.y) >= RotateAudioDegree)
+			// The sound plays once per RotateAudioDegree of yaw swing, measured the short way round;
+			// the reference then moves, so a slow 30 degree turn with the default 10 gives three plays.
+			if (Mathf.Abs(Mathf.DeltaAngle(_audioYDegree, transform.eulerAngles.y)) >= RotateAudioDegree)
 			{
 				_audioYDegree = transform.eulerAngles.y;
 				MonoSingleton<Assets.Scripts.Framework.AudioService.AudioService>.GetInstance().PostEvent(RotatePlayAudio, 0u, null, null, false);

@@ -25,9 +25,9 @@ public class LotteryLaunchHud : MonoBehaviour
             // 有变化才更新
             if (!Mathf.Approximately(newY, mLastY))
             {
-                // Eases from the last yaw toward the new one by deltaTime·turnSpeed each frame;
-                // the plates spin in opposite directions around their own Z.
-                float newRot = Mathf.Lerp(-mLastY, -newY, Time.deltaTime * turnSpeed);
+                // Eases from the last shown yaw toward the new one by deltaTime·turnSpeed each frame,
+                // the short way round; the plates spin in opposite directions around their own Z.
+                float newRot = Mathf.LerpAngle(-mLastY, -newY, Time.deltaTime * turnSpeed);
                 if (starPan1Trans != null)
                 {
                     starPan1Trans.localRotation = Quaternion.Euler(new Vector3(0, 0, newRot));
@@ -38,7 +38,7 @@ public class LotteryLaunchHud : MonoBehaviour
                     starPan2Trans.localRotation = Quaternion.Euler(new Vector3(0, 0, -newRot));
                 }
                 
-                mLastY = newY;
+                mLastY = Mathf.Repeat(-newRot, 360f);
 
                 // 148 ~ 16  =>  uni 180 ~ 0 | 0 ~ -180   => mp -180 ~ 0 ~  mp 180
                 //  赤经

@@ -100,6 +100,10 @@ public class LotteryStarLine : MonoBehaviour
 
     void OnDestroy()
     {
+        if (_mesh != null)
+        {
+            Destroy(_mesh);
+        }
         _mesh = null;
         _beginStarPositon = Vector3.zero;
         _endStarPosition = Vector3.zero;

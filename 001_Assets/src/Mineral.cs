@@ -129,10 +129,10 @@ public class Mineral : MonoBehaviour
         float distance = _moveSpeed * timeElapsed;
         float horizontalDis = _bottomRight.x - _topLeft.x;
         // This counts full crossings of the outer width: a distance of 25 over a width of 10 gives
-        // 2.5, which is an even count, so the direction is kept and the remainder is 0.5.
+        // 2.5, which is an even count, so the direction is kept and the remainder is 5.
         float ctnt = distance / horizontalDis;
         float flooredCtnt = Mathf.FloorToInt(ctnt);
-        float remainder = ctnt - flooredCtnt;
+        float remainder = (ctnt - flooredCtnt) * horizontalDis;
         if (flooredCtnt % 2 == 0)
         {
             bornPos.x += remainder * (int)_curDir;

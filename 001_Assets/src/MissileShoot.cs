@@ -179,7 +179,7 @@ public class MissileShoot : MonoBehaviour
         Vector3 beginPoint = _missileStartPos;
 
         bool isLeft = false;
-        Vector3 dirVec = Vector3.Cross(_eyeTrans.forward, _missileTargetPos);
+        Vector3 dirVec = Vector3.Cross(_eyeTrans.forward, _missileTargetPos - _eyeTrans.position);
         // Above 90 degrees the target lies behind the camera, and two control points are used to
         // swing the path around.
         float angleofView = Vector3.Angle(_eyeTrans.forward, _missileTargetPos - _eyeTrans.position);

@@ -22,12 +22,15 @@ public class SceneAnalyzeData :ICheatData
     }
 
     /// <summary>
-    /// Index is ignored, so "No" also turns scene analysis on and the low energy policy off.
+    /// "Open" turns the analysis on and the low energy policy off; "No" turns the analysis off.
     /// </summary>
     public void Finish(int index)
     {
-        Boot.EnableSceneAnalyze = true;
-        Boot.EnableLowEnergyPolicy = false;
+        Boot.EnableSceneAnalyze = (index == 1);
+        if (index == 1)
+        {
+            Boot.EnableLowEnergyPolicy = false;
+        }
     }
 
     public CheatType GetCheatType()

@@ -20,12 +20,9 @@ public class ShaderData : ICheatData
         return items;
     }
 
-    /// <summary>
-    /// Index is ignored, so "Disable" also sets ModelDiffuseShader to true.
-    /// </summary>
     public void Finish(int index)
     {
-        AssetService.ModelDiffuseShader = true;
+        AssetService.ModelDiffuseShader = (index == 1);
     }
 
     public CheatType GetCheatType()

@@ -366,8 +366,12 @@ public class ShenZi : MonoBehaviour, IScheduleHandler
 
     public void MoveFinish()
     {
-        StopGrabbingAudio();
-        MonoSingleton<AudioService>.GetInstance().PostEvent("Stop_UI_Mining_Machine_Back_Loop");
+        // The back loop of a catch plays while the rope pulls back, and stops when it is in.
+        if (shenziState == ShenZiState.Shorten)
+        {
+            StopGrabbingAudio();
+            MonoSingleton<AudioService>.GetInstance().PostEvent("Stop_UI_Mining_Machine_Back_Loop");
+        }
 
         if (shenziState == ShenZiState.Grab)
         {

@@ -21,12 +21,15 @@ public class SkillAnalyzeData :ICheatData
     }
 
     /// <summary>
-    /// Index is ignored, so "No" also enables skill analysis and disables the low energy policy.
+    /// "Open" turns the analysis on and the low energy policy off; "No" turns the analysis off.
     /// </summary>
     public void Finish(int index)
     {
-        Boot.EnableSkillAnalyze = true;
-        Boot.EnableLowEnergyPolicy = false;
+        Boot.EnableSkillAnalyze = (index == 1);
+        if (index == 1)
+        {
+            Boot.EnableLowEnergyPolicy = false;
+        }
     }
 
     public CheatType GetCheatType()

@@ -81,7 +81,7 @@ public class UILbsRoot : UIPrefabClass
     
     /// <summary>
     /// The first NGUI camera is disabled while the map is shown so NGUI does not take input meant
-    /// for the map; only the map back button turns it on again.
+    /// for the map; the map back button, or leaving the screen, turns it on again.
     /// </summary>
     protected override void OnInitialize(object parameter)
     {
@@ -95,6 +95,8 @@ public class UILbsRoot : UIPrefabClass
 
     protected override void OnUninitialize()
     {
+        // Leaving without the map back button closes the map the same way.
+        OnMapBackBtnClicked();
         _mapScene = null;
         _mapPage = null;
         _mapBackBtn = null;

@@ -12,6 +12,7 @@ public class UnionTerritoryBigMapListener : MonoBehaviour
     private FingerInputManager.FingerDragBeginEventHandler DragBeginOnLua;
     private FingerInputManager.FingerDragMoveEventHandler DragMoveOnLua;
     private FingerInputManager.FingerDragEndEventHandler DragEndOnLua;
+    private bool _dragBegun;
 
     public UnionTerritoryBigMapListener()
     {
@@ -81,6 +82,7 @@ public class UnionTerritoryBigMapListener : MonoBehaviour
                 return;
             }
         }
+        _dragBegun = true;
         if (DragBeginOnLua != null) DragBeginOnLua(fingerIndex, fingerPos, startPos);
     }
 
@@ -127,15 +129,15 @@ public class UnionTerritoryBigMapListener : MonoBehaviour
         {
             Ray ray = UICamera.currentCamera.ScreenPointToRay(fingerPos);
             RaycastHit hitInfo = new RaycastHit();
-            // Because the end is filtered the same way, a drag that ends over a layer 17 object
-            // never gets an end callback after its begin.
-            if (Physics.Raycast(ray, out hitInfo, Mathf.Infinity,
+            // A drag whose begin reached the script gets its end wherever it is released.
+            if (!_dragBegun && Physics.Raycast(ray, out hitInfo, Mathf.Infinity,
                 1 << 17))
             {
                 // 聚焦某个建筑物了，则不处理移动逻辑
                 return;
             }
         }
+        _dragBegun = false;
         if (DragEndOnLua != null) DragEndOnLua(fingerIndex, fingerPos);
     }
 }

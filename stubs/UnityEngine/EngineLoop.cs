@@ -286,7 +286,12 @@ namespace UnityEngine
             GameObject go = obj as GameObject;
             if (go == null)
             {
-                Component c = (Component)obj;
+                if (!(obj is Component c))
+                {
+                    // An asset such as a mesh.
+                    obj.destroyed = true;
+                    return;
+                }
                 if (c is Transform)
                 {
                     return;

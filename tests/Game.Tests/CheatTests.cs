@@ -68,9 +68,9 @@ namespace Game.Tests
             ["Highend Battle"] = ("OFF", () => PlayerPrefs.DeleteKey("HighEndBattle"), () => PlayerPrefs.GetString("HighEndBattle") == "guided"),
             ["Log"] = ("Debug", () => { },
                 () => Log.LogLevel == Log.Type.Info && ((GCloudCommonSubService)Singleton<PlatformService>.GetInstance().GetCommonSubService()).SdkDebugLog),
-            ["屏幕信息"] = ("Off", () => Screen.sleepTimeout = SleepTimeout.SystemSetting, () => Screen.sleepTimeout == SleepTimeout.NeverSleep),
-            ["性能统计"] = ("On", () => PerformanceDataAnalysis.Detail.Add("x"),
-                () => PerformanceDataAnalysis.Detail.Count == 0 && MessageHelper.Sent.Last().Key == (int)MessageConst.CS_PERFORMANCE_END_DETAIL),
+            ["屏幕信息"] = ("On", () => Screen.sleepTimeout = SleepTimeout.SystemSetting, () => Screen.sleepTimeout == SleepTimeout.NeverSleep),
+            ["性能统计"] = ("On", () => PerformanceDataAnalysis.OpenPerformanceAnalysis = false,
+                () => PerformanceDataAnalysis.OpenPerformanceAnalysis && MessageHelper.Sent.Last().Key == (int)MessageConst.CS_PERFORMANCE_START_DETAIL),
             ["Cut Scene"] = ("Close", () => Boot.OpenRepeatCutScene = true, () => !Boot.OpenRepeatCutScene),
             ["Force Device Level"] = ("Low", () => QualitySettings.masterTextureLimit = 0,
                 () => SystemSetting.IsForceDeviceLevel && SystemSetting.ForceDeviceLevel == SystemSetting.DeviceLevel.Lowend && QualitySettings.masterTextureLimit == 1),
@@ -110,6 +110,21 @@ namespace Game.Tests
             Assert.True(menu.Apply(name, item));
             Assert.True(after());
             Screen.SetResolution(1280, 720, true);
+        }
+
+        [Fact]
+        public void TheOtherChoiceTurnsTheTargetBackOff()
+        {
+            CheatService menu = Menu();
+            QualitySettings.antiAliasing = 4;
+            menu.Apply("Antialias", "0");
+            Assert.Equal(0, QualitySettings.antiAliasing);
+            AssetService.ModelDiffuseShader = true;
+            menu.Apply("Model diffuse shader", "Disable");
+            Assert.False(AssetService.ModelDiffuseShader);
+            PerformanceDataAnalysis.Detail.Add("x");
+            menu.Apply("性能统计", "Off");
+            Assert.True(PerformanceDataAnalysis.Detail.Count == 0 && MessageHelper.Sent.Last().Key == (int)MessageConst.CS_PERFORMANCE_END_DETAIL);
         }
 
         [Fact]

@@ -197,6 +197,8 @@ namespace Game.Tests
             Assert.Equal(-40f, b.transform.localPosition.x, 3);
             EngineLoop.Frame(0.5f);
             Assert.Equal(10f, b.transform.localPosition.x, 3);
+            b.Move(new Vector3(50f, 10f, 0f), 100f, new Vector3(-100f, 0f, 0f), new Vector3(100f, 0f, 0f), -60f, 60f, 0.5f);
+            Assert.Equal(0f, b.transform.localPosition.x, 3);
         }
 
         [Fact]

@@ -81,6 +81,11 @@ namespace Game.Tests
             EngineLoop.Frame(0.1f);
             Assert.Null(GameObject.Find("UILbsRoot(Clone)"));
             Assert.Empty(search.onClick);
+
+            Singleton<UIStateService>.GetInstance().ChangeState("Lbs");
+            Singleton<UIStateService>.GetInstance().ChangeState("Main");
+            Assert.Null(AScene.Current);
+            Assert.True(UICamera.first.enabled);
         }
 
         private class ActionRecorder : UIMediator

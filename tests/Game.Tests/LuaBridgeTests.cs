@@ -82,8 +82,15 @@ namespace Game.Tests
             Assert.Equal(new[] { "DropItemSetDead" }, notices.ToArray()[..1]);
             item.UnInitialize();
             int count = positions.Count + notices.Count;
+
             TestEnv.Frames(2, 0.1f);
             Assert.Equal(count, positions.Count + notices.Count);
+
+            var instant = new DropItemBehaviorHost(sender);
+            instant.Initialize();
+            instant.ActionMotion(0, 2f, 3f, Vector3.zero, Vector3.right, 10f, 1f);
+            EngineLoop.Frame(0.1f);
+            Assert.Equal(DropItemBehaviorHost.State.DropFinishState, instant.CurState);
         }
 
         [Fact]

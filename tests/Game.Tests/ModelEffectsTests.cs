@@ -77,6 +77,20 @@ namespace Game.Tests
             Assert.Equal(1f, Vector3.Distance(start, hero.transform.position), 3);
             Assert.True(animation.IsPlaying("idle"));
 
+            picker.StartRandomWalk();
+            TestEnv.Frames(5, 0.1f);
+            picker.Place(new Vector3(1f, 0f, 1f), model, null, null);
+            TestEnv.Frames(30, 0.1f);
+            Assert.True(TestEnv.Near(hero.transform.position, new Vector3(1f, 0f, 1f)));
+
+            onModel = camera.WorldToScreenPoint(hero.transform.position);
+            TestEnv.Touch(TouchPhase.Began, onModel, onModel + new Vector2(0f, 100f));
+            TestEnv.Touch(TouchPhase.Moved, onModel, onModel + new Vector2(0f, 80f));
+            TestEnv.Touch(TouchPhase.Moved, onModel, onModel + new Vector2(0f, 60f));
+            Assert.Equal(0.3f * 0.5f, hero.transform.localScale.x, 3);
+            TestEnv.Touch(TouchPhase.Ended, onModel, onModel);
+            Input.SetTouches();
+
             Assert.False(ArkitInterface.isSupportAR());
             Assert.Equal((40f, 0.5f), (ArkitInterface.UpdateAR().fovY, ArkitInterface.UpdateAR().lightAmbient));
         }

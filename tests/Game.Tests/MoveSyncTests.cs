@@ -139,6 +139,9 @@ namespace Game.Tests
                 TestEnv.Frames(1);
                 Singleton<EventService>.GetInstance().SendEvent(EventId.MoveSyncMoveEnd);
                 Assert.InRange(clock.GetServerMilliSecond(), 20300ul, 20400ul);
+                clock._lastTime += 60000;
+                TestEnv.Frames(1);
+                Assert.InRange(clock.GetServerMilliSecond(), 20300ul, 20400ul);
             }
             finally
             {

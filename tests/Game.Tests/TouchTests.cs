@@ -223,6 +223,14 @@ namespace Game.Tests
             TestEnv.Touch(TouchPhase.Moved, new Vector2(200f, 100f));
             Lift(new Vector2(200f, 100f));
             Assert.Equal(3, drags.Count);
+
+            block.transform.position = new Vector3(1.6f, 0f, 5f);
+            block.GetComponent<BoxCollider>().size = Vector3.one;
+            TestEnv.Touch(TouchPhase.Began, new Vector2(100f, 360f));
+            TestEnv.Touch(TouchPhase.Moved, new Vector2(700f, 360f));
+            TestEnv.Touch(TouchPhase.Moved, new Vector2(1200f, 360f));
+            Lift(new Vector2(1200f, 360f));
+            Assert.Equal(new[] { "begin", "move", "end" }, drags.GetRange(3, drags.Count - 3));
             UICamera.currentCamera = null;
         }
     }

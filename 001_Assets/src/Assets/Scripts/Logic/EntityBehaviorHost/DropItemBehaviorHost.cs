@@ -100,7 +100,7 @@ namespace Assets.Scripts.Logic.EntityBehaviorHost
 			{
 			case State.DroppingState:
 			{
-				if (ElapsedMs >= TotalMs)
+				if (ElapsedMs > TotalMs)
 				{
 					break;
 				}

@@ -173,8 +173,8 @@ namespace Assets.Scripts.Logic.MoveSync
         {
             ulong cur = GetSystemTime();
             // Wall-clock milliseconds since the Unix epoch; the cast to uint keeps only the low 32
-            // bits of the difference.
-            this._deltaTime = (uint)(cur - _lastTime);
+            // bits of the difference. A clock set back between two frames counts as no time.
+            this._deltaTime = cur > _lastTime ? (uint)(cur - _lastTime) : 0u;
             _lastTime = cur;
 
             //使用服务器时间

@@ -65,14 +65,14 @@ namespace Assets.Scripts.Logic.Update
             BundleRequest bundleRequest = MonoSingleton<ResourceService>.GetInstance().PreloadBundle();
             while (!bundleRequest.isDone)
             {
-                // Maps bundle progress onto radix plus up to 0.4; with radix 0.05, half done shows
-                // 0.25.
-                this.OnProgress(bundleRequest.progress, radix, 0.4f);
+                // Maps bundle progress onto radix up to 0.4; with radix 0.05, half done shows
+                // 0.225.
+                this.OnProgress(bundleRequest.progress, radix, 0.4f - radix);
                 yield return new WaitForSeconds(0.1f);
             }
 
             bundleRequest.Destroy();
-            this.OnProgress(1f, radix, 0.4f);
+            this.OnProgress(1f, radix, 0.4f - radix);
             // Called with false, so asset preload fills from 0.4 to 1.0 and joins where bundle
             // progress ends.
             this.Preload(false);

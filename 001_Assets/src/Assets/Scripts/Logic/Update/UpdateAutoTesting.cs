@@ -137,10 +137,10 @@ namespace Assets.Scripts.Logic.Update
         /// <returns></returns>
         private static bool CheatApollo(string apollo)
         {
-            // Enum.Parse throws on a name that is not in ApolloServerType. Numeric text parses to
-            // that number and is then checked by IsDefined.
-            var serverType = (ApolloServerType)Enum.Parse(typeof(ApolloServerType), apollo);
-            if (Enum.IsDefined(typeof(ApolloServerType), serverType))
+            // A name that is not in ApolloServerType fails to parse. Numeric text parses to that
+            // number and is then checked by IsDefined.
+            ApolloServerType serverType;
+            if (Enum.TryParse(apollo, out serverType) && Enum.IsDefined(typeof(ApolloServerType), serverType))
             {
                 Singleton<UpdateService>.GetInstance().ChangeApolloServer(serverType);
                 return true;
