@@ -11,11 +11,11 @@ public class GouZi : UnityEngine.MonoBehaviour
 	/// </summary>
 	public void OnTriggerColliderMy(UnityEngine.GameObject other)
 	{
-		if((null == other))
+		if(null == other)
 		{
 			return;
 		}
-		if((ShenZiState.Shorten == shenzi.shenziState) || ((int)(ShenZiState.Init) == (int)(shenzi.shenziState)))
+		if(ShenZiState.Shorten == shenzi.shenziState || ShenZiState.Init == shenzi.shenziState)
 		{
 			return;
 		}
@@ -27,11 +27,11 @@ public class GouZi : UnityEngine.MonoBehaviour
 		Mineral mineral = other.GetComponent<Mineral>();
 		// A Squirrel grab is sent as an event with host flag and id; other minerals are grabbed at
 		// once.
-		if((int)(MineralType.Squirrel) == (int)(mineral.mineralType))
+		if(MineralType.Squirrel == mineral.mineralType)
 		{
 			Assets.Scripts.Logic.Declare.EventDeclare.ReqGrabInArg arg = new Assets.Scripts.Logic.Declare.EventDeclare.ReqGrabInArg();
 			arg.isHost = shenzi.IsHost;
-			arg.mineralType = (int)(mineral.mineralType);
+			arg.mineralType = (int)mineral.mineralType;
 			arg.mineralID = mineral.MineralID;
 			Assets.Plugins.Common.Singleton<Assets.Scripts.Framework.EventService.EventService>.GetInstance().SendEvent(Assets.Scripts.Logic.Declare.EventId.UiUnionMinerReqGrabIn, arg, true);
 		}
@@ -39,6 +39,5 @@ public class GouZi : UnityEngine.MonoBehaviour
 		{
 			shenzi.GrabSomeMineral(mineral.MineralID);
 		}
-		return;
 	}
 }

@@ -9,15 +9,15 @@ public class MapConTrol : UnityEngine.MonoBehaviour
 	public ShenZi Player1ShenZi;
 	public ShenZi Player2ShenZi;
 	ListView<UnityEngine.GameObject> mineralList;
-	int _dynamicMineralID = (int)(1000);
+	int _dynamicMineralID = 1000;
 
 	private void Update()
 	{
-		if((Player1ShenZi.isGameStart && (ShenZiState.Grab == Player1ShenZi.shenziState)))
+		if(Player1ShenZi.isGameStart && ShenZiState.Grab == Player1ShenZi.shenziState)
 		{
 			CheckCollider(Player1ShenZi.nullGameObject, Player1ShenZi.gouzi, Player1ShenZi);
 		}
-		if((Player2ShenZi.isGameStart && (ShenZiState.Grab == Player2ShenZi.shenziState)))
+		if(Player2ShenZi.isGameStart && ShenZiState.Grab == Player2ShenZi.shenziState)
 		{
 			CheckCollider(Player2ShenZi.nullGameObject, Player2ShenZi.gouzi, Player2ShenZi);
 		}
@@ -29,7 +29,7 @@ public class MapConTrol : UnityEngine.MonoBehaviour
 	/// </summary>
 	void CheckCollider(UnityEngine.Transform tf, GouZi gouzi, ShenZi shenzi)
 	{
-		for(int i = (int)(0); (i < mineralList.Count); (i)++)
+		for(int i = 0; i < mineralList.Count; i++)
 		{
 			UnityEngine.GameObject mineralObj = mineralList[i];
 			if(!mineralObj.activeSelf)
@@ -45,7 +45,6 @@ public class MapConTrol : UnityEngine.MonoBehaviour
 				break;
 			}
 		}
-		return;
 	}
 
 	/// <summary>
@@ -94,7 +93,7 @@ public class MapConTrol : UnityEngine.MonoBehaviour
 			return;
 		}
 		int id = 1;
-		for(int i = 0; (i < parent.childCount); (i)++)
+		for(int i = 0; i < parent.childCount; i++)
 		{
 			UnityEngine.Transform childTf = parent.GetChild(i);
 			//防止对背景地图操作
@@ -108,7 +107,6 @@ public class MapConTrol : UnityEngine.MonoBehaviour
 			mineral.MineralID = id++;
 			mineralList.Add(childTf.gameObject);
 		}
-		return;
 	}
 
 	public string TestHotFix(string param)
@@ -135,7 +133,7 @@ public class MapConTrol : UnityEngine.MonoBehaviour
 
 	public void RemoveMineral(int id)
 	{
-		for(int i = 0; (i < mineralList.Count); (i)++)
+		for(int i = 0; i < mineralList.Count; i++)
 		{
 			UnityEngine.GameObject obj = mineralList[i];
 			Mineral mineral = obj.GetComponent<Mineral>();
@@ -152,7 +150,6 @@ public class MapConTrol : UnityEngine.MonoBehaviour
 				break;
 			}
 		}
-		return;
 	}
 
 	public void ResetMapData()
@@ -167,7 +164,7 @@ public class MapConTrol : UnityEngine.MonoBehaviour
 
 	public Mineral GetMineral(int id)
 	{
-		for(int i = 0; (i < mineralList.Count); (i)++)
+		for(int i = 0; i < mineralList.Count; i++)
 		{
 			Mineral mineral = mineralList[i].GetComponent<Mineral>();
 			if(mineral.MineralID == id)

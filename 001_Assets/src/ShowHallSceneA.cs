@@ -16,7 +16,7 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 	{
 		get
 		{
-			if((-1 == _3DObjectLayerMask))
+			if(-1 == _3DObjectLayerMask)
 			{
 				// Adding the two masks matches OR only while the layers differ.
 				_3DObjectLayerMask = UnityEngine.LayerMask.GetMask("Hall3D") + UnityEngine.LayerMask.GetMask("Road");
@@ -30,7 +30,7 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 	{
 		get
 		{
-			if((-1 == _newbieGuideUILayerMask))
+			if(-1 == _newbieGuideUILayerMask)
 			{
 				_newbieGuideUILayerMask = 1 << UnityEngine.LayerMask.NameToLayer("NewbieGuideUI");
 			}
@@ -49,7 +49,7 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 	public UnityEngine.Transform CameraSlideRangeMin;
 	public UnityEngine.Transform CameraSlideRangeMax;
 	public UnityEngine.Animation Anim;
-	private int _currentPos = (int)(1);
+	private int _currentPos = 1;
 	private System.Action<int, UnityEngine.Vector2, UnityEngine.Vector2> _onDragStart;
 	private System.Action<int, UnityEngine.Vector2> _onDragEnd;
 	private System.Action<int, UnityEngine.Vector2, UnityEngine.Vector2> _onDragMove;
@@ -78,12 +78,12 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 
 	public void Uninitialize()
 	{
-		_currentPos = (int)(1);
+		_currentPos = 1;
 	}
 
-	public float TestAnimTime = (float)(0);
-	private bool _isInFocus = (bool)(false);
-	private bool _isInPlayFocusCoroutine = (bool)(false);
+	public float TestAnimTime = 0f;
+	private bool _isInFocus = false;
+	private bool _isInPlayFocusCoroutine = false;
 	private UnityEngine.Coroutine CameraFocuCoroutine = null;
 	public UnityEngine.AnimationCurve FocusCurve;
 	public UnityEngine.Transform[] Nodes;
@@ -91,8 +91,8 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 
 	private void LateUpdate()
 	{
-		TargetCamera.transform.rotation = UnityEngine.Quaternion.Lerp(TargetCamera.transform.rotation, CameraFollowNode.rotation, (float)(1));
-		TargetCamera.transform.position = UnityEngine.Vector3.SmoothDamp(TargetCamera.transform.position, CameraFollowNode.position, ref _cameraFollowValocity, (float)(0.01));
+		TargetCamera.transform.rotation = UnityEngine.Quaternion.Lerp(TargetCamera.transform.rotation, CameraFollowNode.rotation, 1f);
+		TargetCamera.transform.position = UnityEngine.Vector3.SmoothDamp(TargetCamera.transform.position, CameraFollowNode.position, ref _cameraFollowValocity, 0.01f);
 	}
 
 	public bool IsPlaying()
@@ -103,14 +103,13 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 	public void SetFingerDownCallBack(System.Predicate<UnityEngine.RaycastHit> callBack)
 	{
 		On3DObjectClick = callBack;
-		return;
 	}
 
 	private UnityEngine.Vector2 _fingerDownPos;
 
 	private void OnFingerDownEvent(int fingerIndex, UnityEngine.Vector2 fingerPos)
 	{
-		if((0 == fingerIndex))
+		if(0 == fingerIndex)
 		{
 			_fingerDownPos = fingerPos;
 		}
@@ -122,28 +121,28 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 	/// </summary>
 	private void OnFingerUpEvent(int fingerIndex, UnityEngine.Vector2 fingerPos, float timeHeldDown)
 	{
-		if((0 != fingerIndex))
+		if(0 != fingerIndex)
 		{
 			return;
 		}
-		if((timeHeldDown > (float)(0.3)))
+		if(timeHeldDown > 0.3f)
 		{
 			return;
 		}
-		UnityEngine.Vector2 deltaMovement = (fingerPos - _fingerDownPos);
-		if((deltaMovement.sqrMagnitude > 100))
+		UnityEngine.Vector2 deltaMovement = fingerPos - _fingerDownPos;
+		if(deltaMovement.sqrMagnitude > 100)
 		{
 			return;
 		}
 		UnityEngine.RaycastHit[] hitList = GetFingerHits(fingerPos);
-		if((null != hitList))
+		if(null != hitList)
 		{
-			bool isClick = (bool)(false);
+			bool isClick = false;
 			// Hits come nearest first; the first one the callback accepts stops the loop.
-			for(int i = (int)(0); (i < hitList.Length); (i)++)
+			for(int i = 0; i < hitList.Length; i++)
 			{
 				UnityEngine.RaycastHit h = hitList[i];
-				if((null != h.transform) && (null != On3DObjectClick))
+				if(null != h.transform && null != On3DObjectClick)
 				{
 					isClick = On3DObjectClick(h);
 				}
@@ -153,7 +152,6 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 				}
 			}
 		}
-		return;
 	}
 
 	/// <summary>
@@ -162,14 +160,14 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 	/// </summary>
 	public bool IsFingerClickUI(UnityEngine.Vector2 fingerPos)
 	{
-		if((null != UICamera.currentCamera))
+		if(null != UICamera.currentCamera)
 		{
 			UnityEngine.Ray rayObj = UICamera.currentCamera.ScreenPointToRay(fingerPos);
 			int cullingMask = UICamera.currentCamera.cullingMask;
-			if((0 < (cullingMask & NewbieGuideUILayerMask)))
+			if(0 < (cullingMask & NewbieGuideUILayerMask))
 			{
 				// XOR clears the bit here only because the check above proved it set.
-				cullingMask = (cullingMask ^ NewbieGuideUILayerMask);
+				cullingMask = cullingMask ^ NewbieGuideUILayerMask;
 			}
 			bool isHit = UnityEngine.Physics.Raycast(rayObj, float.PositiveInfinity, cullingMask);
 			if(isHit)
@@ -191,13 +189,13 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 			return null;
 		}
 		UnityEngine.Camera targetCamera = TargetCamera;
-		if((null == targetCamera))
+		if(null == targetCamera)
 		{
 			return null;
 		}
 		UnityEngine.Ray rayObj = targetCamera.ScreenPointToRay(fingerPos);
 		UnityEngine.RaycastHit[] hitList = UnityEngine.Physics.RaycastAll(rayObj, float.PositiveInfinity, ObjectLayerMask3D);
-		if((null == hitList))
+		if(null == hitList)
 		{
 			return null;
 		}
@@ -217,7 +215,7 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 		{
 			return;
 		}
-		if((null != _onDragStart))
+		if(null != _onDragStart)
 		{
 			_onDragStart(fingerIndex, fingerPos, startPos);
 		}
@@ -225,7 +223,7 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 
 	private void HandleOnDragEnd(int fingerIndex, UnityEngine.Vector2 fingerPos)
 	{
-		if((null != _onDragEnd))
+		if(null != _onDragEnd)
 		{
 			_onDragEnd(fingerIndex, fingerPos);
 		}
@@ -233,7 +231,7 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 
 	private void HandleOnDragMove(int fingerIndex, UnityEngine.Vector2 fingerPos, UnityEngine.Vector2 delta)
 	{
-		if((null != _onDragMove))
+		if(null != _onDragMove)
 		{
 			_onDragMove(fingerIndex, fingerPos, delta);
 		}
@@ -258,7 +256,7 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 
 	public void Focus(bool isFocus, UnityEngine.Transform targetTF, float focusTime, System.Action finishCallback)
 	{
-		if((null != CameraFocuCoroutine))
+		if(null != CameraFocuCoroutine)
 		{
 			StopCoroutine(CameraFocuCoroutine);
 		}
@@ -279,7 +277,7 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 			var lookAtTF = targetTF.ExtFindChild("LookAt");
 			// If either child is missing nothing moves and _isInFocus stays unchanged, but the
 			// wait and the callback still run.
-			if(((null != poiTF) && (null != lookAtTF)))
+			if(null != poiTF && null != lookAtTF)
 			{
 				_isInFocus = true;
 				var orgEulerAngles = CameraFollowNode.eulerAngles;
@@ -301,14 +299,14 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 				CameraFollowNode.rotation = orgRot;
 				CameraFollowNode.position = orgPos;
 
-				var advance = (endPos - orgPos);
-				var currentTime = (float)(0);
+				var advance = endPos - orgPos;
+				var currentTime = 0f;
 				var currentPos = orgPos;
 				var currentRot = orgRot;
 				while(true)
 				{
-					currentTime = (currentTime + UnityEngine.Time.deltaTime);
-					if((currentTime >=focusTime))
+					currentTime = currentTime + UnityEngine.Time.deltaTime;
+					if(currentTime >=focusTime)
 					{
 						currentPos = endPos;
 						currentRot = endRot;
@@ -319,14 +317,14 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 					{
 						// Guards the divide; with focusTime 0 the first frame already lands in the
 						// branch above, so this fallback is never the one used here.
-						var interpValue = ((focusTime > (float)(0)) ? (currentTime / focusTime) : (float)(1));
+						var interpValue = focusTime > 0f ? currentTime / focusTime : 1f;
 						var curveValue = FocusCurve.Evaluate(interpValue);
-						currentPos = (orgPos + (advance * curveValue));
+						currentPos = orgPos + advance * curveValue;
 						currentRot = UnityEngine.Quaternion.Lerp(orgRot, endRot, curveValue);
 
 						CameraFollowNode.ExtSetPosition(currentPos);
 						CameraFollowNode.ExtSetRotation(currentRot);
-						yield return (int)(1);
+						yield return 1;
 						continue;
 					}
 					break;
@@ -337,11 +335,11 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 		{
 			var orgLocalPos = CameraFollowNode.localPosition;
 			var orgLocalRot = CameraFollowNode.localRotation;
-			var currentTime = (float)(0);
+			var currentTime = 0f;
 			while(true)
 			{
-				currentTime = (currentTime + UnityEngine.Time.deltaTime);
-				if((currentTime >=focusTime))
+				currentTime = currentTime + UnityEngine.Time.deltaTime;
+				if(currentTime >=focusTime)
 				{
 					CameraFollowNode.localPosition = UnityEngine.Vector3.zero;
 					CameraFollowNode.localRotation = UnityEngine.Quaternion.identity;
@@ -350,13 +348,13 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 				{
 					// No zero guard: with focusTime 0, currentTime is at least 0 after the first
 					// add, so the end branch runs first.
-					var interpValue = (currentTime / focusTime);
+					var interpValue = currentTime / focusTime;
 					var curveValue = FocusCurve.Evaluate(interpValue);
 					// Scaling the start offset by 1 - curve reaches zero when the curve reaches 1,
 					// e.g. offset (2,0,4) at curve 0.25 gives (1.5,0,3).
-					CameraFollowNode.localPosition = (orgLocalPos * ((float)(1) - curveValue));
+					CameraFollowNode.localPosition = orgLocalPos * (1f - curveValue);
 					CameraFollowNode.localRotation = UnityEngine.Quaternion.Lerp(orgLocalRot, UnityEngine.Quaternion.identity, curveValue);
-					yield return (int)(1);
+					yield return 1;
 					continue;
 				}
 				break;
@@ -365,13 +363,12 @@ public class ShowHallSceneA : UnityEngine.MonoBehaviour
 		}
 		// The callback runs at the end of the frame after this pause, and the busy flag clears
 		// only after that.
-		yield return new UnityEngine.WaitForSeconds((float)(0.2));
-		if((null != finishCallback))
+		yield return new UnityEngine.WaitForSeconds(0.2f);
+		if(null != finishCallback)
 		{
 			yield return new UnityEngine.WaitForEndOfFrame();
 			finishCallback();
 		}
 		_isInPlayFocusCoroutine = false;
-		yield break;
 	}
 }
