@@ -269,8 +269,7 @@ public class ShenZi : MonoBehaviour, IScheduleHandler
             return;
         }
 
-        // After this line deltaTime always equals this frame's Time.deltaTime.
-        deltaTime += Time.deltaTime - deltaTime;
+        deltaTime = Time.deltaTime;
         //改变抓取辅助物的 真实位置
         Graber.position = realGrabGameObject.position;
         GraberShow.position = nullGameObject.position;
@@ -566,7 +565,7 @@ public class ShenZi : MonoBehaviour, IScheduleHandler
 
     public void StopTween()
     {
-        if (!!tweenHeightComponet)
+        if (tweenHeightComponet != null)
         {
             tweenHeightComponet.enabled = false;
         }
@@ -578,7 +577,7 @@ public class ShenZi : MonoBehaviour, IScheduleHandler
             return;
         }
 
-        if (!!tweenHeightComponet)
+        if (tweenHeightComponet != null)
         {
             tweenHeightComponet.enabled = true;
         }
@@ -785,12 +784,12 @@ public class ShenZi : MonoBehaviour, IScheduleHandler
 
 
         GameObject oldObj = grabOne.gameObject;
-        GameObject newObj = Instantiate(oldObj) as GameObject;
+        GameObject newObj = Instantiate(oldObj);
         // worldPositionStays is true, but the local position and scale are overwritten just below
         // anyway.
         newObj.transform.SetParent(gouziTf, true);
         var mineralTmp = newObj.GetComponent<Mineral>();
-        if (!!mineralTmp)
+        if (mineralTmp != null)
         {
             mineralTmp.MineralID = grabOne.MineralID;
         }

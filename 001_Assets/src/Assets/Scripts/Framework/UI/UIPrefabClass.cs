@@ -21,7 +21,7 @@ namespace Assets.Scripts.Framework.UI
                 Log.LogE("UIPrefabClass - Create(): prefab {0} not found.", GetPath());
                 return;
             }
-            GameObject go = (GameObject)Object.Instantiate(prefab);
+            GameObject go = Object.Instantiate(prefab);
             UIPrefabCpt = go.GetComponent<UIPrefabCpt>();
             OnResourceLoaded();
             OnInitialize(parameter);
