@@ -43,15 +43,14 @@ public class RichManChessLogic : MonoBehaviour
 	{
 		if (IsMoveing)
 		{
-			float num = Time.realtimeSinceStartup - BeginTime;
-			PassTime = num;
-			float num2 = PassTime / FinishTime;
-			if (num2 > 1f)
+			PassTime = Time.realtimeSinceStartup - BeginTime;
+			float progress = PassTime / FinishTime;
+			if (progress > 1f)
 			{
-				num2 = 1f;
+				progress = 1f;
 				IsMoveing = false;
 			}
-			base.transform.localPosition = Vector3.Lerp(StartPos, TargetPos, num2);
+			base.transform.localPosition = Vector3.Lerp(StartPos, TargetPos, progress);
 		}
 	}
 }

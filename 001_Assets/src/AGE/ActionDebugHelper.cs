@@ -38,13 +38,13 @@ namespace AGE
         {
            
                 // Zeroes totals and starts but keeps the slot count.
-                int num = 0;
-                int num2 = Mathf.Min(this.mTimeDebugHelper.Count, this.mTimer.Count);
-                while (num < num2)
+                int i = 0;
+                int count = Mathf.Min(this.mTimeDebugHelper.Count, this.mTimer.Count);
+                while (i < count)
                 {
-                    this.mTimeDebugHelper[num] = 0f;
-                    this.mTimer[num] = 0f;
-                    num++;
+                    this.mTimeDebugHelper[i] = 0f;
+                    this.mTimer[i] = 0f;
+                    i++;
                 }
            
         }
@@ -73,15 +73,14 @@ namespace AGE
                     return "null";
                 }
                 string str = string.Empty;
-                int num = 0;
+                int i = 0;
                 int count = this.mTimeDebugHelper.Count;
-                while (num < count)
+                while (i < count)
                 {
-                    string str2 = str;
                     // Produces text like "0:0.25;1:0;", with a trailing separator; zero slots give
                     // an empty string.
-                    str = str2 + num + ":" + this.mTimeDebugHelper[num] + ";";
-                    num++;
+                    str = str + i + ":" + this.mTimeDebugHelper[i] + ";";
+                    i++;
                 }
                 return str;
            

@@ -104,7 +104,7 @@ namespace Assets.Scripts.Logic.EntityBehaviorHost
 				{
 					break;
 				}
-				float num = 1f;
+				float t = 1f;
 				ElapsedMs += deltaTime;
 				// Clamped so the last frame lands exactly on t = 1, the end of the arc.
 				if (ElapsedMs >= TotalMs)
@@ -114,22 +114,22 @@ namespace Assets.Scripts.Logic.EntityBehaviorHost
 				}
 				else
 				{
-					num = (float)ElapsedMs / (float)TotalMs;
+					t = (float)ElapsedMs / (float)TotalMs;
 					// Ease-out: t = 0.5 gives 1 - sin(pi/4) ≈ 0.29, so the remaining distance is
 					// covered faster near the end.
-					num = 1f - Mathf.Sin(Mathf.PI / 2f * (1f - num));
+					t = 1f - Mathf.Sin(Mathf.PI / 2f * (1f - t));
 				}
 				// Floor keeps a zero or negative length from collapsing the horizontal travel.
-				float num2 = Mathf.Max(WaveLength, 0.001f);
-				float num3 = Mathf.Lerp(0f, num2, num);
+				float waveLength = Mathf.Max(WaveLength, 0.001f);
+				float distance = Mathf.Lerp(0f, waveLength, t);
 				// Height is 0 at both ends and WavePeak at t = 0.5.
-				float num4 = WavePeak * Mathf.Sin(Mathf.PI * num);
-				Vector3 vector = StartPostion + XAxis * num3 + Vector3.up * num4;
-				CurPos = vector;
+				float height = WavePeak * Mathf.Sin(Mathf.PI * t);
+				Vector3 pos = StartPostion + XAxis * distance + Vector3.up * height;
+				CurPos = pos;
 				LuaTableParam luaTableParam = LuaService.CreateLuaTableParam();
 				if (luaTableParam != null)
 				{
-					luaTableParam.ParamTable.Add("Pos", vector);
+					luaTableParam.ParamTable.Add("Pos", pos);
 					SendMessageToRegister("PosChange", ref luaTableParam);
 				}
 				break;
@@ -138,19 +138,19 @@ namespace Assets.Scripts.Logic.EntityBehaviorHost
 			{
 				// Aims above the collector by AdsorbYOffset, but the final snap goes to AdsorbPos
 				// itself.
-				Vector3 vector2 = AdsorbPos + Vector3.up * AdsorbYOffset - CurPos;
-				float magnitude = vector2.magnitude;
-				vector2.Normalize();
+				Vector3 toTarget = AdsorbPos + Vector3.up * AdsorbYOffset - CurPos;
+				float magnitude = toTarget.magnitude;
+				toTarget.Normalize();
 				// Speed is units per second; e.g. 5 × 16 ms / 1000 = 0.08 units this frame.
-				float num5 = AdsorbSpeed * (float)deltaTime / 1000f;
-				if (num5 > magnitude)
+				float step = AdsorbSpeed * (float)deltaTime / 1000f;
+				if (step > magnitude)
 				{
 					CurPos = AdsorbPos;
 					CurState = State.DeadState;
 				}
 				else
 				{
-					CurPos += vector2 * num5;
+					CurPos += toTarget * step;
 				}
 				LuaTableParam luaTableParam = LuaService.CreateLuaTableParam();
 				if (luaTableParam != null)

@@ -101,17 +101,17 @@ namespace Assets.Scripts.Logic.Update
         /// </summary>
         private void Monitor()
         {
-            int num = mono_hasUpdatableAssembly();
-            if (num == 0)
+            int loadedCount = mono_hasUpdatableAssembly();
+            if (loadedCount == 0)
             {
                 return;
             }
 
-            Log.LogD("DllCheck - Monitor(): loaded {0} dll(s).", new object[] { num });
+            Log.LogD("DllCheck - Monitor(): loaded {0} dll(s).", new object[] { loadedCount });
             if (mono_loadUpdatableAssembly_hasError())
             {
-                int num2 = mono_loadUpdatableAssembly_errorCode();
-                Log.LogE("DllCheck - Monitor(): load dll failed, code:{0}", new object[] { num2 });
+                int errorCode = mono_loadUpdatableAssembly_errorCode();
+                Log.LogE("DllCheck - Monitor(): load dll failed, code:{0}", new object[] { errorCode });
             }
         }
     }

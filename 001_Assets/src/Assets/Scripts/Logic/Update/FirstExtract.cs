@@ -33,7 +33,7 @@ namespace Assets.Scripts.Logic.Update
                 this._updateUI.ShowMessage(Localize.GetString("InitGameTips"), false, true);
                 // Stays false when the service is missing or refuses to start; in that case the
                 // step ends at once with an error instead of waiting for callbacks.
-                bool flag = false;
+                bool started = false;
                 IVersionUpdateSubService subService = Singleton<PlatformService>.GetInstance().GetSubService(PlatformSubServiceType.VersionUpdate) as IVersionUpdateSubService;
                 if (subService != null)
                 {
@@ -49,11 +49,11 @@ namespace Assets.Scripts.Logic.Update
                     param.gcloudUpdateInfo.programVersion = this._configure.AppVersion;
                     if (subService.StartVersionUpdate(param, new OnGetNewVersionInfoDelegate(this.OnGetNewVersionInfo), new OnProgressDelegate(this.OnProgress), new OnErrorDelegate(this.OnError), new OnSuccessDelegate(this.OnSuccess), null, new OnActionMsgDelegate(this.OnActionMsg)))
                     {
-                        flag = true;
+                        started = true;
                     }
                 }
 
-                if (!flag)
+                if (!started)
                 {
                     // Error code 0 is passed because no service error code exists when the update
                     // could not even be started.
@@ -114,18 +114,18 @@ namespace Assets.Scripts.Logic.Update
 
         public void OnError(VersionUpdateState curVersionStage, uint errorCode)
         {
-            string str = string.Format(Localize.GetString("UpdateExtractFirstPackageError"), VersionUpdateFunction.GetErrorResult(errorCode), errorCode);
-            Log.LogE("FirstExtract - OnError(): stage:{0}, error:{1}", new object[] { curVersionStage, str });
+            string message = string.Format(Localize.GetString("UpdateExtractFirstPackageError"), VersionUpdateFunction.GetErrorResult(errorCode), errorCode);
+            Log.LogE("FirstExtract - OnError(): stage:{0}, error:{1}", new object[] { curVersionStage, message });
             IIPSMobileErrorCodeCheck.ErrorCodeInfo info = VersionUpdateFunction.CheckIIPSErrorCode((int)errorCode);
-            // Error type 3 offers only quitting; every other type restarts this step when
-            // confirmed.
-            if (info.m_nErrorType == 3)
+            // A device without space offers only quitting; every other type restarts this step
+            // when confirmed.
+            if (info.m_nErrorType == IIPSMobileErrorCodeCheck.error_type_device_hasno_space)
             {
-                Singleton<UICommonService>.GetInstance().ShowMsgBox(Localize.GetString("Prompt"), str, UIMsgBoxStyle.JustConfirm, new UIMsgBoxDelegate(this.OnQuitApp), null, null, null, false);
+                Singleton<UICommonService>.GetInstance().ShowMsgBox(Localize.GetString("Prompt"), message, UIMsgBoxStyle.JustConfirm, new UIMsgBoxDelegate(this.OnQuitApp), null, null, null, false);
             }
             else
             {
-                Singleton<UICommonService>.GetInstance().ShowMsgBox(Localize.GetString("Prompt"), str, UIMsgBoxStyle.JustConfirm, new UIMsgBoxDelegate(this.OnRetry), null, null, null, false);
+                Singleton<UICommonService>.GetInstance().ShowMsgBox(Localize.GetString("Prompt"), message, UIMsgBoxStyle.JustConfirm, new UIMsgBoxDelegate(this.OnRetry), null, null, null, false);
             }
         }
 
@@ -163,8 +163,8 @@ namespace Assets.Scripts.Logic.Update
         {
             // Example: zeroing the first part of an app version such as 3.2.1 gives 0.2.1, which
             // is then compared as a number against the resource version.
-            string str = VersionInfo.ZeroFirstVersionNum(this._configure.AppVersion, "FirstExtract:IsNewApp");
-            return (VersionInfo.GetVersionNumber(str) > VersionInfo.GetVersionNumber(this._configure.ResVersion));
+            string zeroFirst = VersionInfo.ZeroFirstVersionNum(this._configure.AppVersion, "FirstExtract:IsNewApp");
+            return (VersionInfo.GetVersionNumber(zeroFirst) > VersionInfo.GetVersionNumber(this._configure.ResVersion));
         }
 
         /// <summary>

@@ -91,8 +91,8 @@ namespace Assets.Scripts.Logic.Update
                 }
                 else
                 {
-                    string str = Localize.GetString("INIT_GAME_ERROR");
-                    Singleton<UICommonService>.GetInstance().ShowMsgBox(str);
+                    string message = Localize.GetString("INIT_GAME_ERROR");
+                    Singleton<UICommonService>.GetInstance().ShowMsgBox(message);
                 }
             }, delegate (float progress) {
                 this.OnProgress(progress, pure ? 0f : 0.4f, pure ? 1f : 0.6f);
@@ -136,12 +136,12 @@ namespace Assets.Scripts.Logic.Update
             {
                 this._currentTip++;
                 this._lastNewTipTime = time;
-                string str = Localize.GetString("InitGamePhrase" + this._currentTip);
+                string tip = Localize.GetString("InitGamePhrase" + this._currentTip);
                 // An empty string is taken as the end of the tip list; the counter keeps rising,
                 // so no tip repeats.
-                if (!string.IsNullOrEmpty(str) && (this._updateUI != null))
+                if (!string.IsNullOrEmpty(tip) && (this._updateUI != null))
                 {
-                    this._updateUI.ShowMessage(str, false, false);
+                    this._updateUI.ShowMessage(tip, false, false);
                 }
             }
         }

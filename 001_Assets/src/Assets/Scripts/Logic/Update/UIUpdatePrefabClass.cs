@@ -207,8 +207,8 @@ namespace Assets.Scripts.Logic.Update
                 this._progresStringBuilder.Length = 0;
 
                 // Rounds to the nearest percent, e.g. 0.456 becomes 46%.
-                var num = Mathf.RoundToInt(this._barProgressBar.value * 100);
-                this._nUMLabel.text = this._progresStringBuilder.AppendFormat("{0}%", num).ToString();
+                var percent = Mathf.RoundToInt(this._barProgressBar.value * 100);
+                this._nUMLabel.text = this._progresStringBuilder.AppendFormat("{0}%", percent).ToString();
             }
         }
 
