@@ -18,7 +18,7 @@ public class ArPicker : MonoBehaviour, IScheduleHandler
     /// Name of the default clip; the model returns to it after any other clip ends, and it is
     /// skipped when the model has no clip by that name.
     /// </summary>
-    private readonly string aniName = "idle";
+    private readonly string defaultAniName = "idle";
     private bool _mFingerEventHandle;
 
     private bool _mIsOnPinch = false;
@@ -169,10 +169,10 @@ public class ArPicker : MonoBehaviour, IScheduleHandler
 
     private void PlayDefaultAnimation()
     {
-        if (_modelAsset != null && _modelAsset.AnimationCpt != null && !string.IsNullOrEmpty(aniName) &&
-            _modelAsset.AnimationCpt.GetClip(aniName) != null)
+        if (_modelAsset != null && _modelAsset.AnimationCpt != null && !string.IsNullOrEmpty(defaultAniName) &&
+            _modelAsset.AnimationCpt.GetClip(defaultAniName) != null)
         {
-            _modelAsset.AnimationCpt.CrossFade(aniName, 0.3f);
+            _modelAsset.AnimationCpt.CrossFade(defaultAniName, 0.3f);
         }
     }
 
@@ -409,8 +409,7 @@ public class ArPicker : MonoBehaviour, IScheduleHandler
         }
 
         // 朝向前方随机旋转一个角度
-        float randType = UnityEngine.Random.Range(90, 270);
-        float angle = randType; //朝向后方。
+        float angle = UnityEngine.Random.Range(90, 270); //朝向后方。
         var newRotation = _modelAsset.Tf.localRotation * Quaternion.AngleAxis(angle, Vector3.up);
         _modelAsset.Tf.localRotation = newRotation;
 
