@@ -47,7 +47,7 @@ public class RenderPipeChain : MonoBehaviour
 		{
 			return;
 		}
-		global::RenderPipeChain renderPipeChain = RecheckChain(go);
+		RenderPipeChain renderPipeChain = RecheckChain(go);
 		renderPipeChain.AddPostPipe(pipe);
 	}
 
@@ -57,7 +57,7 @@ public class RenderPipeChain : MonoBehaviour
 		{
 			return;
 		}
-		global::RenderPipeChain renderPipeChain = RecheckChain(go);
+		RenderPipeChain renderPipeChain = RecheckChain(go);
 		renderPipeChain.RemovePostPipe(pipe);
 	}
 
@@ -67,7 +67,7 @@ public class RenderPipeChain : MonoBehaviour
 		{
 			return;
 		}
-		global::RenderPipeChain renderPipeChain = RecheckChain(go);
+		RenderPipeChain renderPipeChain = RecheckChain(go);
 		renderPipeChain.AddPrePipe(pipe);
 	}
 
@@ -78,7 +78,7 @@ public class RenderPipeChain : MonoBehaviour
 	{
 		if (go != null)
 		{
-			global::RenderPipeChain renderPipeChain = RecheckChain(go);
+			RenderPipeChain renderPipeChain = RecheckChain(go);
 			renderPipeChain.RemovePrePipe(pipe);
 		}
 	}
@@ -116,7 +116,7 @@ public class RenderPipeChain : MonoBehaviour
 			allPostPipes.Add(pipe);
 			// Comparer never returns 0, so pipes with equal order keep no stable relative position
 			// across re-sorts.
-			allPostPipes.Sort((DeferredRenderPipe lhs, DeferredRenderPipe rhs) => (lhs.GetDeferredOrder() < rhs.GetDeferredOrder()) ? (-1) : 1);
+			allPostPipes.Sort((DeferredRenderPipe lhs, DeferredRenderPipe rhs) => lhs.GetDeferredOrder() < rhs.GetDeferredOrder() ? -1 : 1);
 		}
 	}
 
@@ -125,7 +125,7 @@ public class RenderPipeChain : MonoBehaviour
 		if (!allPrePipes.Contains(pipe))
 		{
 			allPrePipes.Add(pipe);
-			allPrePipes.Sort((ForwardRenderPipe lhs, ForwardRenderPipe rhs) => (lhs.GetForwardOrder() < rhs.GetForwardOrder()) ? (-1) : 1);
+			allPrePipes.Sort((ForwardRenderPipe lhs, ForwardRenderPipe rhs) => lhs.GetForwardOrder() < rhs.GetForwardOrder() ? -1 : 1);
 		}
 	}
 
@@ -136,7 +136,7 @@ public class RenderPipeChain : MonoBehaviour
 			allPrePipes.Remove(pipe);
 			// Removal does not change relative order, so this sort only reorders equal-order
 			// entries.
-			allPrePipes.Sort((ForwardRenderPipe lhs, ForwardRenderPipe rhs) => (lhs.GetForwardOrder() < rhs.GetForwardOrder()) ? (-1) : 1);
+			allPrePipes.Sort((ForwardRenderPipe lhs, ForwardRenderPipe rhs) => lhs.GetForwardOrder() < rhs.GetForwardOrder() ? -1 : 1);
 		}
 	}
 
@@ -145,7 +145,7 @@ public class RenderPipeChain : MonoBehaviour
 		if (allPostPipes.Contains(pipe))
 		{
 			allPostPipes.Remove(pipe);
-			allPostPipes.Sort((DeferredRenderPipe lhs, DeferredRenderPipe rhs) => (lhs.GetDeferredOrder() < rhs.GetDeferredOrder()) ? (-1) : 1);
+			allPostPipes.Sort((DeferredRenderPipe lhs, DeferredRenderPipe rhs) => lhs.GetDeferredOrder() < rhs.GetDeferredOrder() ? -1 : 1);
 		}
 	}
 }
