@@ -151,17 +151,17 @@ public class CMPopupList : UIWidgetContainer
         if (PullList != null)
         {
             GameObject go = PullList;
-            bool flag = !go.activeSelf;
-            NGUITools.SetActiveSelf(go, flag);
+            bool open = !go.activeSelf;
+            NGUITools.SetActiveSelf(go, open);
 
             if (FlodState != null)
             {
-                NGUITools.SetActiveSelf(FlodState, flag);
+                NGUITools.SetActiveSelf(FlodState, open);
             }
 
             if (UnFlodState != null)
             {
-                NGUITools.SetActiveSelf(UnFlodState, !flag);
+                NGUITools.SetActiveSelf(UnFlodState, !open);
             }
         }
     }
