@@ -24,8 +24,8 @@ namespace Assets.Plugins.Common
             uint crc = 0xffffffff;
             for (int i = 0; i < bytes.Length; ++i)
             {
-                byte index = (byte)(((crc) & 0xff) ^ bytes[i]);
-                crc = (uint)((crc >> 8) ^ _crcTable[index]);
+                byte index = (byte)((crc & 0xff) ^ bytes[i]);
+                crc = (crc >> 8) ^ _crcTable[index];
             }
             return ~crc;
         }
@@ -47,7 +47,7 @@ namespace Assets.Plugins.Common
                     // Shifting right and testing the low bit is the reflected form, matching the
                     // byte-indexed lookup above.
                     if ((crc & 0x01) == 1)
-                        crc = (uint)((crc >> 1) ^ 0xEDB88320);
+                        crc = (crc >> 1) ^ 0xEDB88320;
                     else
                         crc >>= 1;
                 }

@@ -160,7 +160,7 @@ namespace Assets.Plugins.Common.CNS
             for (int i = 0; i < node.Child.Count; ++i)
             {
                 //递归子节点
-                OutputData(current, (CMTree<FlowSampleData>.Node)node.Child[i], config);
+                OutputData(current, node.Child[i], config);
             }
         }
         #endregion
